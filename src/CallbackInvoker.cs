@@ -1,0 +1,31 @@
+internal class CallbackInvoker
+{
+    /// <summary>
+    /// The handler resolved for SendText must have this shape, or the cast throws
+    /// InvalidCastException.
+    /// </summary>
+    private delegate void TextHandler(string txt);
+    internal static void InvokeCallback()
+    {
+        try
+        {
+            ((Callback)Module1.Invoke.Invoke(163)).Invoke();
+        }
+        catch
+        {
+            // A bare throw rethrows the original exception with its stack trace intact.
+            throw;
+        }
+    }
+    internal static void SendText(string txt)
+    {
+        try
+        {
+            ((TextHandler)Module1.Invoke.Invoke(164)).Invoke(txt);
+        }
+        catch
+        {
+            throw;
+        }
+    }
+}

@@ -1,0 +1,688 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Management;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text;
+
+using CryptoProviders;
+
+namespace Licensing
+{
+    internal partial class ActivationLicenseProvider : LicenseProvider
+    {
+        /// <summary>
+        /// Starts at 1 rather than at the default of 0.
+        /// </summary>
+        private uint trialCounter = 1U;
+
+        /// <summary>
+        /// Every method in this class follows one pattern. Module1.Invoke.Invoke(n) returns an
+        /// object that is cast to a delegate type and then called. The number and the delegate type
+        /// must match, or the cast throws InvalidCastException.
+        /// </summary>
+        private string ResolveLicenseKey(Assembly f, Type g)
+        {
+            // The bare rethrow keeps the original stack trace. No exception is handled or changed
+            // here, so callers see exactly what the delegate throws.
+            try
+            {
+                // The current instance is passed first, so the resolved routine works against this
+                // provider's state.
+                return ((AssemblyLicenseResolver)Module1.Invoke.Invoke(202)).Invoke(this, f, g);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static void ShowMessage(string message)
+        {
+            try
+            {
+                ((MessageDisplayer)Module1.Invoke.Invoke(203)).Invoke(message);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static void DisplayText(string txt)
+        {
+            try
+            {
+                ((LogLineHandler)Module1.Invoke.Invoke(204)).Invoke(txt);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Methods that take no input share the ParameterlessStringProvider delegate type and
+        /// differ only by the number passed in.
+        /// </summary>
+        private static string GetProductKey()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(205)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static string ReadConfigString(string f)
+        {
+            try
+            {
+                return ((StringTransformer)Module1.Invoke.Invoke(206)).Invoke(f);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The seven flags are passed on positionally. Their order must match the delegate's
+        /// parameter list, because the compiler cannot catch swapped bool arguments.
+        /// </summary>
+        internal static string BuildLicenseString(bool f, bool g, bool h, bool @as, bool by, bool @do, bool fl)
+        {
+            try
+            {
+                return ((BuildAltKeyHandler)Module1.Invoke.Invoke(207)).Invoke(f, g, h, @as, by, @do, fl);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static string GetVersionString()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(208)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static string GetPackageName()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(209)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// This takes one flag fewer than BuildLicenseString and BuildActivationCode, because it
+        /// goes through a different delegate type (BuildKeyHandler) with six parameters.
+        /// </summary>
+        internal static string BuildFingerprint(bool f, bool g, bool h, bool @as, bool by, bool @do)
+        {
+            try
+            {
+                return ((BuildKeyHandler)Module1.Invoke.Invoke(210)).Invoke(f, g, h, @as, by, @do);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static string BuildActivationCode(bool f, bool g, bool h, bool @as, bool by, bool @do, bool fl)
+        {
+            try
+            {
+                return ((BuildSecretTextHandler)Module1.Invoke.Invoke(211)).Invoke(f, g, h, @as, by, @do, fl);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The string comes first and the six flags follow, matching FormatOptionsHandler's
+        /// signature.
+        /// </summary>
+        internal static string BuildSignedCode(string f, bool g, bool h, bool @as, bool by, bool @do, bool fl)
+        {
+            try
+            {
+                return ((FormatOptionsHandler)Module1.Invoke.Invoke(212)).Invoke(f, g, h, @as, by, @do, fl);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static string BuildRegistrationCode(bool f, bool g, bool h, bool @as, bool by, bool @do, bool fl)
+        {
+            try
+            {
+                return ((BuildOptionsTextHandler)Module1.Invoke.Invoke(213)).Invoke(f, g, h, @as, by, @do, fl);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// NoInlining keeps this method in its own stack frame instead of being merged into its
+        /// callers.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static string EncryptText(string f)
+        {
+            // The key is 32 ASCII bytes, so AES runs with a 256-bit key; a key string of another
+            // length changes the key size or makes CreateEncryptor throw.
+            byte[] array = Encoding.ASCII.GetBytes("REPLACE_WITH_32_BYTE_SECRET_KEY!");
+            // The IV must be exactly 16 ASCII bytes, the AES block size, or CreateEncryptor
+            // throws.
+            byte[] rgbIV = Encoding.ASCII.GetBytes("REPLACE_WITH_IV!");
+            SymmetricAlgorithm symmetricAlgorithm = AesProviderFactory.Create();
+            symmetricAlgorithm.Mode = CipherMode.CBC;
+            ICryptoTransform transform = symmetricAlgorithm.CreateEncryptor(array, rgbIV);
+            MemoryStream memoryStream = new MemoryStream();
+            CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Write);
+            // Text is encoded as UTF-16, two bytes per character, so decrypting must also use
+            // Encoding.Unicode. For example, "abc" gives 6 bytes, padded to one 16-byte block,
+            // which becomes 24 Base64 characters.
+            byte[] bytes = Encoding.Unicode.GetBytes(f);
+            cryptoStream.Write(bytes, 0, bytes.Length);
+            // FlushFinalBlock writes the padded last block. Reading the MemoryStream before this
+            // call would lose the tail of the ciphertext.
+            cryptoStream.FlushFinalBlock();
+            // ToArray is taken before either stream is closed, so the closes after it cannot
+            // change the result.
+            byte[] array2 = memoryStream.ToArray();
+            memoryStream.Close();
+            cryptoStream.Close();
+            // Base64 keeps the binary ciphertext safe to store or show as text. An empty input
+            // still yields one full padded block.
+            return Convert.ToBase64String(array2);
+        }
+
+        internal static string GetStatusText(bool f)
+        {
+            try
+            {
+                return ((BoolStringResolver)Module1.Invoke.Invoke(214)).Invoke(f);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static string GetMachineName()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(215)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// This returns an unsigned value, so callers comparing it must not treat it as a signed
+        /// int.
+        /// </summary>
+        internal static uint ComputeChecksum(string f, string g, string h)
+        {
+            try
+            {
+                return ((ParseCodeHandler)Module1.Invoke.Invoke(216)).Invoke(f, g, h);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static string HashText(string f, string g)
+        {
+            try
+            {
+                return ((JoinPathHandler)Module1.Invoke.Invoke(217)).Invoke(f, g);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The key material returned here is the value VerifyKey expects as its first argument.
+        /// </summary>
+        internal static DerivedKeyMaterial DeriveKey(string f, int g)
+        {
+            try
+            {
+                return ((DerivedKeyFactory)Module1.Invoke.Invoke(218)).Invoke(f, g);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The result depends only on what the resolved verifier returns for the key material and
+        /// the two byte arrays.
+        /// </summary>
+        internal static bool VerifyKey(DerivedKeyMaterial f, byte[] g, byte[] h)
+        {
+            try
+            {
+                return ((DerivedKeyVerifier)Module1.Invoke.Invoke(219)).Invoke(f, g, h);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static byte[] ConvertToBytes(string f)
+        {
+            try
+            {
+                return ((ReadResourceBytesHandler)Module1.Invoke.Invoke(220)).Invoke(f);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// This is public while its neighbours are internal or private, so code outside the
+        /// assembly can reach it.
+        /// </summary>
+        public static void StoreValue(string f, byte[] g)
+        {
+            try
+            {
+                ((SaveBytesHandler)Module1.Invoke.Invoke(221)).Invoke(f, g);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static string ResolveAlias(string f, string g)
+        {
+            try
+            {
+                return ((CombineStringsHandler)Module1.Invoke.Invoke(222)).Invoke(f, g);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static uint ComputeSeed(string f, string g, string h)
+        {
+            try
+            {
+                return ((ParseVersionHandler)Module1.Invoke.Invoke(223)).Invoke(f, g, h);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static string GetSerialNumber()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(224)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static string GetProcessorId()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(225)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static string GetBiosVersion()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(226)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static string GetDiskSerial()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(227)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static string FormatLicense(string f, string g)
+        {
+            try
+            {
+                return ((StringPairResolver)Module1.Invoke.Invoke(228)).Invoke(f, g);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The collection passed here is the kind QueryWmi returns, so the two are meant to be used
+        /// together.
+        /// </summary>
+        internal static string ExtractProperty(ManagementObjectCollection f, string g)
+        {
+            try
+            {
+                return ((ManagementStringResolver)Module1.Invoke.Invoke(229)).Invoke(f, g);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The query string goes to the resolved routine unchanged. A malformed WMI query surfaces
+        /// as the exception that routine throws.
+        /// </summary>
+        internal static ManagementObjectCollection QueryWmi(string f)
+        {
+            try
+            {
+                return ((ManagementQuery)Module1.Invoke.Invoke(230)).Invoke(f);
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static string GetBoardSerial()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(231)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static string GetMacAddress()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(232)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static string GetAdapterProperty()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(233)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static string GetCpuName()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(234)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private static string GetOsVersion()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(235)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static string GetHostName()
+        {
+            try
+            {
+                return ((ParameterlessStringProvider)Module1.Invoke.Invoke(236)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Each of these boolean checks is resolved on every call and nothing is cached here, so
+        /// repeated calls repeat the work.
+        /// </summary>
+        internal static bool IsTrialExpired()
+        {
+            try
+            {
+                return ((BooleanProvider)Module1.Invoke.Invoke(237)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static bool IsClockTampered()
+        {
+            try
+            {
+                return ((BooleanProvider)Module1.Invoke.Invoke(238)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static bool IsVirtualMachine()
+        {
+            try
+            {
+                return ((BooleanProvider)Module1.Invoke.Invoke(239)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static bool IsNetworkAvailable()
+        {
+            try
+            {
+                return ((BooleanProvider)Module1.Invoke.Invoke(240)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static bool IsSandboxed()
+        {
+            try
+            {
+                return ((BooleanProvider)Module1.Invoke.Invoke(241)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal static bool IsDebugBuild()
+        {
+            try
+            {
+                return ((BooleanProvider)Module1.Invoke.Invoke(242)).Invoke();
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        internal partial class StringTable
+        {
+            /// <summary>
+            /// These static fields are null until something assigns them, so readers must not
+            /// assume a value before that.
+            /// </summary>
+            internal static string Text01;
+
+            internal static string Text02;
+
+            internal static string Text03;
+
+            internal static string Text04;
+
+            internal static string Text05;
+
+            internal static string Text06;
+
+            internal static string Text07;
+
+            internal static string Text08;
+
+            internal static string Text09;
+
+            internal static string Text10;
+
+            internal static string Text11;
+
+            internal static string Text12;
+
+            internal static string Text13;
+
+            internal static string Text14;
+
+            internal static string Text15;
+
+            internal static string Text16;
+
+            internal static string Text17;
+
+            internal static string Text18;
+
+            internal static string Text19;
+
+            internal static string Text20;
+
+            internal static string Text21;
+
+            internal static string Text22;
+
+            internal static string Text23;
+
+            internal static string Text24;
+
+            internal static string Text25;
+
+            internal static string Text26;
+
+            internal static string Text27;
+
+            internal static string Text28;
+
+            internal static string Text29;
+
+            internal static string Text30;
+
+            internal static string Text31;
+
+            internal static string Text32;
+
+            internal static string Text33;
+
+            internal static string Text34;
+
+            internal static string Text35;
+
+            internal static string Text36;
+
+            internal static string Text37;
+
+            internal static string Text38;
+
+            internal static string Text39;
+
+            internal static string Text3980;
+        }
+    }
+}
