@@ -5,6 +5,11 @@ internal class CallbackInvoker
     /// InvalidCastException.
     /// </summary>
     private delegate void TextHandler(string txt);
+    static CallbackInvoker()
+    {
+        Module1.Invoke.Add(163, new Callback(System.Windows.Forms.Application.DoEvents));
+        Module1.Invoke.Add(164, new TextHandler(Licensing.ActivationLicenseProvider.DisplayText));
+    }
     internal static void InvokeCallback()
     {
         try

@@ -71,6 +71,8 @@ internal class LicenseInfo
 	private bool isRegistered;
 	private bool isDebugMode;
 	private bool isActivated;
+	private bool isMetered;
+	private string hardwareId;
 
 	/// <summary>
 	/// The product key and the user name come from the same string entry, 1444, so on a new record
@@ -78,6 +80,84 @@ internal class LicenseInfo
 	/// </summary>
 	private string productKey = CryptoProviders.AesProviderFactory.GetString(1444);
 	private string userName = CryptoProviders.AesProviderFactory.GetString(1444);
+
+	static LicenseInfo()
+	{
+		Module1.Invoke.Add(372, new ReadIsTrialInvoker(info => info.isTrial));
+		Module1.Invoke.Add(373, new WriteIsTrialInvoker((info, value) => info.isTrial = value));
+		Module1.Invoke.Add(374, new ReadProductKeyInvoker(info => info.productKey));
+		Module1.Invoke.Add(375, new WriteProductKeyInvoker((info, value) => info.productKey = value));
+		Module1.Invoke.Add(376, new ReadPrimaryKindInvoker(info => info.primaryKind));
+		Module1.Invoke.Add(377, new WritePrimaryKindInvoker((info, value) => info.primaryKind = value));
+		Module1.Invoke.Add(378, new ReadSecondaryKindInvoker(info => info.secondaryKind));
+		Module1.Invoke.Add(379, new WriteSecondaryKindInvoker((info, value) => info.secondaryKind = value));
+		Module1.Invoke.Add(380, new ReadFallbackKindInvoker(info => info.fallbackKind));
+		Module1.Invoke.Add(381, new WriteFallbackKindInvoker((info, value) => info.fallbackKind = value));
+		Module1.Invoke.Add(382, new ReadCurrentStatusInvoker(info => info.currentStatus));
+		Module1.Invoke.Add(383, new WriteCurrentStatusInvoker((info, value) => info.currentStatus = value));
+		Module1.Invoke.Add(384, new ReadIsVerifiedInvoker(info => info.isVerified));
+		Module1.Invoke.Add(385, new WriteIsVerifiedInvoker((info, value) => info.isVerified = value));
+		Module1.Invoke.Add(386, new ReadFloatingLicenseInvoker(info => info.floatingLicense));
+		Module1.Invoke.Add(387, new WriteFloatingLicenseInvoker((info, value) => info.floatingLicense = value));
+		Module1.Invoke.Add(388, new ReadLicenseServerInvoker(info => info.licenseServer));
+		Module1.Invoke.Add(389, new WriteLicenseServerInvoker((info, value) => info.licenseServer = value));
+		Module1.Invoke.Add(390, new ReadExpirationDateInvoker(info => info.expirationDate));
+		Module1.Invoke.Add(391, new WriteExpirationDateInvoker((info, value) => info.expirationDate = value));
+		Module1.Invoke.Add(392, new ReadIsExpiredInvoker(info => info.isExpired));
+		Module1.Invoke.Add(393, new WriteIsExpiredInvoker((info, value) => info.isExpired = value));
+		Module1.Invoke.Add(394, new ReadIsUpgradableInvoker(info => info.isUpgradable));
+		Module1.Invoke.Add(395, new WriteIsUpgradableInvoker((info, value) => info.isUpgradable = value));
+		Module1.Invoke.Add(396, new ReadExpirationDaysInvoker(info => info.expirationDays));
+		Module1.Invoke.Add(397, new WriteExpirationDaysInvoker((info, value) => info.expirationDays = value));
+		Module1.Invoke.Add(398, new ReadMajorVersionInvoker(info => info.majorVersion));
+		Module1.Invoke.Add(399, new WriteMajorVersionInvoker((info, value) => info.majorVersion = value));
+		Module1.Invoke.Add(400, new ReadExecutionsInvoker(info => info.executions));
+		Module1.Invoke.Add(401, new WriteExecutionsInvoker((info, value) => info.executions = value));
+		Module1.Invoke.Add(402, new ReadMinorVersionInvoker(info => info.minorVersion));
+		Module1.Invoke.Add(403, new WriteMinorVersionInvoker((info, value) => info.minorVersion = value));
+		Module1.Invoke.Add(404, new ReadIsCountedInvoker(info => info.isCounted));
+		Module1.Invoke.Add(405, new WriteIsCountedInvoker((info, value) => info.isCounted = value));
+		Module1.Invoke.Add(406, new ReadIsRemoteInvoker(info => info.isRemote));
+		Module1.Invoke.Add(407, new WriteIsRemoteInvoker((info, value) => info.isRemote = value));
+		Module1.Invoke.Add(408, new ReadRuntimeInvoker(info => info.runtime));
+		Module1.Invoke.Add(409, new WriteRuntimeInvoker((info, value) => info.runtime = value));
+		Module1.Invoke.Add(410, new ReadIsMeteredInvoker(info => info.isMetered));
+		Module1.Invoke.Add(411, new WriteIsMeteredInvoker((info, value) => info.isMetered = value));
+		Module1.Invoke.Add(412, new ReadGlobalTimeInvoker(info => info.globalTime));
+		Module1.Invoke.Add(413, new WriteGlobalTimeInvoker((info, value) => info.globalTime = value));
+		Module1.Invoke.Add(414, new ReadRetryCountInvoker(info => info.retryCount));
+		Module1.Invoke.Add(415, new WriteRetryCountInvoker((info, value) => info.retryCount = value));
+		Module1.Invoke.Add(416, new ReadInstancesInvoker(info => info.instances));
+		Module1.Invoke.Add(417, new WriteInstancesInvoker((info, value) => info.instances = value));
+		Module1.Invoke.Add(418, new ReadIsOfflineInvoker(info => info.isOffline));
+		Module1.Invoke.Add(419, new WriteIsOfflineInvoker((info, value) => info.isOffline = value));
+		Module1.Invoke.Add(420, new ReadIsSuspendedInvoker(info => info.isSuspended));
+		Module1.Invoke.Add(421, new WriteIsSuspendedInvoker((info, value) => info.isSuspended = value));
+		Module1.Invoke.Add(422, new ReadUserNameInvoker(info => info.userName));
+		Module1.Invoke.Add(423, new WriteUserNameInvoker((info, value) => info.userName = value));
+		Module1.Invoke.Add(424, new ReadIsStrictInvoker(info => info.isStrict));
+		Module1.Invoke.Add(425, new WriteIsStrictInvoker((info, value) => info.isStrict = value));
+		Module1.Invoke.Add(426, new ReadHardwareIdInvoker(info => info.hardwareId));
+		Module1.Invoke.Add(427, new WriteHardwareIdInvoker((info, value) => info.hardwareId = value));
+		Module1.Invoke.Add(428, new ReadMetadataInvoker(info => info.metadata));
+		Module1.Invoke.Add(429, new WriteMetadataInvoker((info, value) => info.metadata = value));
+		Module1.Invoke.Add(430, new ReadIsSignedInvoker(info => info.isSigned));
+		Module1.Invoke.Add(431, new WriteIsSignedInvoker((info, value) => info.isSigned = value));
+		Module1.Invoke.Add(432, new ReadIsRegisteredInvoker(info => info.isRegistered));
+		Module1.Invoke.Add(433, new WriteIsRegisteredInvoker((info, value) => info.isRegistered = value));
+		Module1.Invoke.Add(434, new ReadIsDebugModeInvoker(info => info.isDebugMode));
+		Module1.Invoke.Add(435, new WriteIsDebugModeInvoker((info, value) => info.isDebugMode = value));
+		Module1.Invoke.Add(436, new ReadIsActivatedInvoker(info => info.isActivated));
+		Module1.Invoke.Add(437, new WriteIsActivatedInvoker((info, value) => info.isActivated = value));
+		Module1.Invoke.Add(438, new ReadIsBlockedInvoker(info => info.isBlocked));
+		Module1.Invoke.Add(439, new WriteIsBlockedInvoker((info, value) => info.isBlocked = value));
+		Module1.Invoke.Add(440, new ReadIsTransferableInvoker(info => info.isTransferable));
+		Module1.Invoke.Add(441, new WriteIsTransferableInvoker((info, value) => info.isTransferable = value));
+		Module1.Invoke.Add(442, new ReadIsLockedInvoker(info => info.isLocked));
+		Module1.Invoke.Add(443, new WriteIsLockedInvoker((info, value) => info.isLocked = value));
+		Module1.Invoke.Add(444, new ReadErrorCodeInvoker(info => info.errorCode));
+		Module1.Invoke.Add(445, new WriteErrorCodeInvoker((info, value) => info.errorCode = value));
+	}
 
 	/// <summary>
 	/// The constructor is internal with an empty body. All defaults come from the field
@@ -372,8 +452,8 @@ internal class LicenseInfo
 
 
 	/// <summary>
-	/// Entries 410 and 411 are the only pair whose name matches no field of the class. The metered
-	/// flag is still dispatched like every other value.
+	/// Entries 410 and 411 read and write the metered flag, held in isMetered like every other
+	/// value in its own field.
 	/// </summary>
 	[SpecialName]
 	public bool ReadIsMetered()
@@ -721,6 +801,12 @@ namespace LicenseFactories
 	[CustomAttributes.Configuration(Exclude = true, ApplyToMembers = true, StripAfterObfuscation = true)]
 	internal static class LicenseProvider2
 	{
+		static LicenseProvider2()
+		{
+			Module1.Invoke.Add(446, new CreateLicenseInfoInvoker(() => new LicenseInfo()));
+			Module1.Invoke.Add(447, new CreateDefaultKindInvoker(() => default(CryptoContext.CipherState)));
+		}
+
 		[SpecialName]
 		public static LicenseInfo CreateLicenseInfo()
 		{

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.IO.Compression;
+using System.Linq;
 using System.Management;
 using System.Security.Cryptography;
 using System.ServiceModel;
@@ -49,13 +50,13 @@ namespace Licensing
 				Text25 = AesProviderFactory.DecryptString(3836);
 				Text26 = AesProviderFactory.DecryptString(3872);
 				Text27 = AesProviderFactory.DecryptString(3900);
-				BicE95UZIS = AesProviderFactory.DecryptString(3906);
+				Text28 = AesProviderFactory.DecryptString(3906);
 				Text29 = AesProviderFactory.DecryptString(3912);
-				AmBE0inpus = AesProviderFactory.DecryptString(3918);
+				Text30 = AesProviderFactory.DecryptString(3918);
 				Text31 = AesProviderFactory.DecryptString(3924);
 				Text32 = AesProviderFactory.DecryptString(3930);
 				Text33 = AesProviderFactory.DecryptString(3936);
-				X9TEXXSO61 = AesProviderFactory.DecryptString(3942);
+				Text34 = AesProviderFactory.DecryptString(3942);
 				Text35 = AesProviderFactory.DecryptString(3948);
 				Text36 = AesProviderFactory.DecryptString(3954);
 				Text37 = AesProviderFactory.DecryptString(3960);
@@ -101,6 +102,33 @@ namespace Licensing
 			internal string ContactEmail = "";
 
 			private string licenseHash = "";
+
+			static ContextHandle()
+			{
+				Module1.Invoke.Add(243, new VerifyHandler((context, xml, data, signature) => VerifyKey(DeriveKey(xml, 1024), data, signature)));
+				Module1.Invoke.Add(244, new KeyCheckHandler((context, key) => ActionCallback.VerifySignedData(Convert.FromBase64String(key))));
+				Module1.Invoke.Add(245, new CountHandler((context, key) => new ActionCallback().GetSeatCount(key)));
+				Module1.Invoke.Add(246, new ParseNumberHandler((context, key) => ulong.Parse(ActionCallback.ReadKeyValue(key, "SerialNumber"))));
+				Module1.Invoke.Add(247, new ParseDateHandler((context, key) => new ActionCallback().GetExpiryDate(key)));
+				Module1.Invoke.Add(248, new SignHandler((context, f, g) => BitConverter.ToString(SHA256.Create().ComputeHash(f.Concat(g).ToArray())).Replace("-", "")));
+				Module1.Invoke.Add(249, new ActivateHandler(ActivateWithKey));
+				Module1.Invoke.Add(250, new ReportHandler((context, state) => DisplayText(string.Format("{0}: serial {1}, seats {2}, expires {3:yyyy-MM-dd}, active {4}", state, context.SerialNumber, context.SeatCount, context.ExpiryDate, context.IsActive))));
+			}
+
+			/// <summary>
+			/// The key's values are taken only where its signature holds.
+			/// </summary>
+			private static void ActivateWithKey(ContextHandle context, string key)
+			{
+				context.IsActive = context.CheckKey(key);
+				if (context.IsActive)
+				{
+					context.SeatCount = context.GetSeatCount(key);
+					context.SerialNumber = context.GetSerialNumber(key);
+					context.ExpiryDate = context.ParseDate(key);
+					context.licenseHash = context.ComputeHash(Convert.FromBase64String(key), new byte[0]);
+				}
+			}
 
 			internal bool VerifySignature(string f, byte[] g, byte[] h)
 			{

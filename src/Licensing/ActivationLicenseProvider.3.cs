@@ -1,8 +1,12 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Web.Services.Protocols;
 using CryptoProviders;
 namespace Licensing
 {
@@ -23,6 +27,50 @@ namespace Licensing
             private delegate bool LicenseKeyValidator(ActionCallback p0, string p1);
 
             private delegate DateTime ExpiryDateGetter(ActionCallback p0, string p1);
+
+            static ActionCallback()
+            {
+                Module1.Invoke.Add(251, new LicenseDataValidator((callback, data) => VerifySignedData(data)));
+                Module1.Invoke.Add(252, new BlobReader(ReadBlock));
+                Module1.Invoke.Add(253, new LicenseDataVerifier((callback, data) => callback.CheckLicenseBytes(data)));
+                Module1.Invoke.Add(254, new LicenseKeyValidator((callback, key) => callback.VerifyLicense(Convert.FromBase64String(key))));
+                Module1.Invoke.Add(255, new SeatCountGetter((callback, key) => int.Parse(ReadKeyValue(key, "SeatCount"))));
+                Module1.Invoke.Add(256, new ProductNameGetter((callback, key) => ReadKeyValue(key, "ProductName")));
+                Module1.Invoke.Add(257, new ExpiryDateGetter((callback, key) => DateTime.ParseExact(ReadKeyValue(key, "ExpiryDate"), "yyyy-MM-dd", CultureInfo.InvariantCulture)));
+                Module1.Invoke.Add(258, new BoolDelegate(() => new ActionCallback().IsTrialEnabled && !IsTrialExpired()));
+                Module1.Invoke.Add(259, new BoolDelegate(() => Environment.Version.Major >= 4));
+            }
+
+            /// <summary>
+            /// A 4-byte little-endian length at the offset, then that many bytes
+            /// </summary>
+            private static byte[] ReadBlock(ref int offset, byte[] data)
+            {
+                byte[] block = new byte[BitConverter.ToInt32(data, offset)];
+                Array.Copy(data, offset + 4, block, 0, block.Length);
+                offset += 4 + block.Length;
+                return block;
+            }
+
+            /// <summary>
+            /// The value of one Name=Value line of the content that follows a key's signature, or
+            /// null where there is none
+            /// </summary>
+            internal static string ReadKeyValue(string key, string name)
+            {
+                byte[] data = Convert.FromBase64String(key);
+                int offset = 0;
+                GenerateBlock(ref offset, data);
+                foreach (string line in Encoding.UTF8.GetString(data, offset, data.Length - offset).Split('\n'))
+                {
+                    string[] pair = line.Split(new[] { '=' }, 2);
+                    if (pair.Length == 2 && pair[0].Trim() == name)
+                    {
+                        return pair[1].Trim();
+                    }
+                }
+                return null;
+            }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool VerifySignedData(byte[] data)
@@ -225,6 +273,11 @@ namespace Licensing
 
             private delegate byte[] BlobTransformer(LicenseClient p0, byte[] p1);
 
+            static LicenseClient()
+            {
+                Module1.Invoke.Add(260, new BlobTransformer((licenseClient, data) => ((ActivationServiceClient)licenseClient.client).Activate(data)));
+            }
+
             public byte[] ProcessBlob(byte[] data)
             {
                 try
@@ -282,6 +335,37 @@ namespace Licensing
             private delegate void CancelAsyncInvoker(ActivationServiceClient p0, object p1);
 
             private delegate byte[] EndActivateInvoker(ActivationServiceClient p0, global::System.IAsyncResult p1);
+
+            static ActivationServiceClient()
+            {
+                Module1.Invoke.Add(261, new AddCompletedInvoker((client, handler) => client.activateCompletedHandler += handler));
+                Module1.Invoke.Add(262, new RemoveCompletedInvoker((client, handler) => client.activateCompletedHandler -= handler));
+                Module1.Invoke.Add(263, new ActivateInvoker((client, license) => (byte[])client.Invoke("Activate", new object[] { license })[0]));
+                Module1.Invoke.Add(264, new BeginActivateInvoker((client, license, callback, asyncState) => client.BeginInvoke("Activate", new object[] { license }, callback, asyncState)));
+                Module1.Invoke.Add(265, new EndActivateInvoker((client, asyncResult) => (byte[])client.EndInvoke(asyncResult)[0]));
+                Module1.Invoke.Add(266, new ActivateAsyncInvoker((client, license) => client.ActivateAsyncWithState(license, null)));
+                Module1.Invoke.Add(267, new ActivateAsyncWithStateInvoker(StartActivate));
+                Module1.Invoke.Add(268, new CancelActivateInvoker(RaiseActivateCompleted));
+                Module1.Invoke.Add(269, new CancelAsyncInvoker((client, state) => client.CancelAsync(state)));
+            }
+
+            private static void StartActivate(ActivationServiceClient client, byte[] license, object userState)
+            {
+                if (client.operationCompletedCallback == null)
+                {
+                    client.operationCompletedCallback = new SendOrPostCallback(client.CancelActivateAsync);
+                }
+                client.InvokeAsync("Activate", new object[] { license }, client.operationCompletedCallback, userState);
+            }
+
+            /// <summary>
+            /// The completion callback: raises ActivateCompleted with what the call gave.
+            /// </summary>
+            private static void RaiseActivateCompleted(ActivationServiceClient client, object state)
+            {
+                InvokeCompletedEventArgs args = (InvokeCompletedEventArgs)state;
+                client.activateCompletedHandler?.Invoke(client, new ActivateCompletedEventArgs(args.Results, args.Error, args.Cancelled, args.UserState));
+            }
 
             public event ActivateCompletedEventHandler ActivateCompleted
             {
@@ -422,6 +506,17 @@ namespace Licensing
 
             private delegate byte[] ResultGetterInvoker(ActivateCompletedEventArgs p0);
 
+            static ActivateCompletedEventArgs()
+            {
+                Module1.Invoke.Add(270, new ResultGetterInvoker(ReadResult));
+            }
+
+            private static byte[] ReadResult(ActivateCompletedEventArgs args)
+            {
+                args.RaiseExceptionIfNecessary();
+                return (byte[])args.results[0];
+            }
+
             [global::System.Runtime.CompilerServices.SpecialName]
             public byte[] GetResult()
             {
@@ -471,6 +566,52 @@ namespace Licensing
             private delegate void AttachVerifierInvoker(ActionCallback p0);
 
             private delegate void TickInvoker(LicenseSession2 p0, object p1);
+
+            static LicenseSession2()
+            {
+                Module1.Invoke.Add(271, new AttachVerifierInvoker(StartSession));
+                Module1.Invoke.Add(272, new RenewInvoker(RenewLicense));
+                Module1.Invoke.Add(273, new TickInvoker(RenewOnTick));
+            }
+
+            private static void StartSession(ActionCallback verifier)
+            {
+                if (Current != null)
+                {
+                    Current.RenewalTimer.Dispose();
+                }
+                Current = new LicenseSession2(0uL, null, Guid.Empty, 0, verifier.ProductName, verifier.MinimumSeats, verifier);
+                int period = verifier.CheckIntervalMinutes * 60000;
+                Current.RenewalTimer = new global::System.Threading.Timer(Current.OnTick, null, period, period);
+            }
+
+            /// <summary>
+            /// The answer is kept only where the verifier holds it for a licence.
+            /// </summary>
+            private static void RenewLicense(LicenseSession2 session)
+            {
+                byte[] answer = new LicenseClient(session.verifier.ActivationUrl).ProcessBlob(session.licenseData);
+                if (session.verifier.VerifyLicense(answer))
+                {
+                    session.licenseData = answer;
+                    session.IssuedAt = DateTime.Now;
+                }
+            }
+
+            /// <summary>
+            /// Runs on a timer thread, which must not throw.
+            /// </summary>
+            private static void RenewOnTick(LicenseSession2 session, object state)
+            {
+                try
+                {
+                    session.Renew();
+                }
+                catch (Exception e)
+                {
+                    DisplayText("Licence renewal failed: " + e.Message);
+                }
+            }
 
             /// <summary>
             /// Attaches a verifier for the shared session. It is static because it works before or

@@ -148,6 +148,18 @@ namespace Licensing
                 Owner = owner;
                 KeyText = keyText;
             }
+
+            public override string LicenseKey
+            {
+                get { return KeyText; }
+            }
+
+            /// <summary>
+            /// The licence holds no resource, so there is nothing to release.
+            /// </summary>
+            public override void Dispose()
+            {
+            }
         }
 
         /// <summary>
@@ -182,6 +194,42 @@ namespace Licensing
             {
                 // DER prefix of the digest info written in front of the hash
                 DigestAlgorithmPrefix = new byte[] { 0x30, 0x20, 0x30, 0x0C, 0x06, 0x08, 0x2A, 0x86, 0x48, 0x86, 0xF7, 0x0D, 0x02, 0x00, 0x05, 0x00, 0x04, 0x10 };
+            }
+
+            /// <summary>
+            /// The modulus and the private exponent are padded to the key size in bytes, the
+            /// primes and their exponents to half of it
+            /// </summary>
+            public override RSAParameters ExportParameters(bool includePrivateParameters)
+            {
+                RSAParameters parameters = new RSAParameters();
+                parameters.Modulus = Modulus.GetBytes(KeySizeBits);
+                parameters.Exponent = PublicExponent.GetBytes(0);
+                if (includePrivateParameters)
+                {
+                    parameters.D = PrivateExponent.GetBytes(KeySizeBits);
+                    parameters.P = PrimeP.GetBytes(KeySizeBits / 2);
+                    parameters.Q = PrimeQ.GetBytes(KeySizeBits / 2);
+                    parameters.DP = ExponentP.GetBytes(KeySizeBits / 2);
+                    parameters.DQ = ExponentQ.GetBytes(KeySizeBits / 2);
+                    parameters.InverseQ = CrtCoefficient.GetBytes(KeySizeBits / 2);
+                }
+                return parameters;
+            }
+
+            public override void ImportParameters(RSAParameters parameters)
+            {
+                Modulus = new BigNumber(parameters.Modulus);
+                PublicExponent = new BigNumber(parameters.Exponent);
+                if (parameters.D != null)
+                {
+                    PrivateExponent = new BigNumber(parameters.D);
+                    PrimeP = new BigNumber(parameters.P);
+                    PrimeQ = new BigNumber(parameters.Q);
+                    ExponentP = new BigNumber(parameters.DP);
+                    ExponentQ = new BigNumber(parameters.DQ);
+                    CrtCoefficient = new BigNumber(parameters.InverseQ);
+                }
             }
         }
 
@@ -263,6 +311,42 @@ namespace Licensing
                 Words = new uint[] { (uint)value, (uint)(value >> 32) };
                 WordCount = 2u;
                 Normalize();
+            }
+
+            /// <summary>
+            /// Drops the high zero words from the count, keeping at least one
+            /// </summary>
+            private void Normalize()
+            {
+                while (WordCount > 1u && Words[WordCount - 1u] == 0u)
+                {
+                    WordCount--;
+                }
+            }
+
+            /// <summary>
+            /// The big-endian bytes without leading zeros, padded with zeros to at least length
+            /// </summary>
+            internal byte[] GetBytes(int length)
+            {
+                byte[] bytes = new byte[WordCount * 4u];
+                for (int i = 0; i < WordCount; i++)
+                {
+                    for (int b = 0; b < 4; b++)
+                    {
+                        bytes[bytes.Length - 1 - 4 * i - b] = (byte)(Words[i] >> (8 * b));
+                    }
+                }
+
+                int skip = 0;
+                while (skip < bytes.Length - 1 && bytes[skip] == 0)
+                {
+                    skip++;
+                }
+
+                byte[] result = new byte[Math.Max(bytes.Length - skip, length)];
+                Array.Copy(bytes, skip, result, result.Length - (bytes.Length - skip), bytes.Length - skip);
+                return result;
             }
         }
     }

@@ -1,11 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Management;
+using System.Net;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
+using System.Windows.Forms;
 
 using CryptoProviders;
 
@@ -17,6 +24,191 @@ namespace Licensing
         /// Starts at 1 rather than at the default of 0.
         /// </summary>
         private uint trialCounter = 1U;
+
+        static ActivationLicenseProvider()
+        {
+            Module1.Invoke.Add(201, new CreateLicenseHandler(CreateLicense));
+            Module1.Invoke.Add(202, new AssemblyLicenseResolver((provider, assembly, type) => ReadLicenseFile(assembly, type)));
+            Module1.Invoke.Add(203, new MessageDisplayer(message => MessageBox.Show(message)));
+            Module1.Invoke.Add(204, new LogLineHandler(Console.WriteLine));
+            Module1.Invoke.Add(205, new ParameterlessStringProvider(() => ReadConfigString("ProductKey")));
+            Module1.Invoke.Add(206, new StringTransformer(name => ConfigurationManager.AppSettings[name]));
+            Module1.Invoke.Add(207, new BuildAltKeyHandler(JoinParts));
+            Module1.Invoke.Add(208, new ParameterlessStringProvider(() => typeof(ActivationLicenseProvider).Assembly.GetName().Version.ToString()));
+            Module1.Invoke.Add(209, new ParameterlessStringProvider(() => typeof(ActivationLicenseProvider).Assembly.GetName().Name));
+            Module1.Invoke.Add(210, new BuildKeyHandler((processor, board, bios, disk, network, os) => BuildRegistrationCode(processor, board, bios, disk, network, os, false)));
+            Module1.Invoke.Add(211, new BuildSecretTextHandler((processor, board, bios, disk, network, os, machine) => EncryptText(BuildLicenseString(processor, board, bios, disk, network, os, machine))));
+            Module1.Invoke.Add(212, new FormatOptionsHandler((text, processor, board, bios, disk, network, os) => HashText(text, BuildFingerprint(processor, board, bios, disk, network, os))));
+            Module1.Invoke.Add(213, new BuildOptionsTextHandler(GroupCode));
+            Module1.Invoke.Add(214, new BoolStringResolver(licensed => licensed ? "Licensed" : "Unlicensed"));
+            Module1.Invoke.Add(215, new ParameterlessStringProvider(() => Environment.MachineName));
+            Module1.Invoke.Add(216, new ParseCodeHandler((f, g, h) => BitConverter.ToUInt32(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(f + g + h)), 0)));
+            Module1.Invoke.Add(217, new JoinPathHandler((text, salt) => BitConverter.ToString(SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(text + salt))).Replace("-", "")));
+            Module1.Invoke.Add(218, new DerivedKeyFactory(LoadKey));
+            Module1.Invoke.Add(219, new DerivedKeyVerifier(VerifyWithKey));
+            Module1.Invoke.Add(220, new ReadResourceBytesHandler(name => File.Exists(ValuePath(name)) ? File.ReadAllBytes(ValuePath(name)) : null));
+            Module1.Invoke.Add(221, new SaveBytesHandler(SaveValue));
+            Module1.Invoke.Add(222, new CombineStringsHandler((name, alias) => string.IsNullOrEmpty(alias) ? name : alias));
+            Module1.Invoke.Add(223, new ParseVersionHandler(ComputeChecksum));
+            Module1.Invoke.Add(224, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT SerialNumber FROM Win32_BIOS"), "SerialNumber")));
+            Module1.Invoke.Add(225, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT ProcessorId FROM Win32_Processor"), "ProcessorId")));
+            Module1.Invoke.Add(226, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT Version FROM Win32_BIOS"), "Version")));
+            Module1.Invoke.Add(227, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT SerialNumber FROM Win32_DiskDrive"), "SerialNumber")));
+            Module1.Invoke.Add(228, new StringPairResolver((name, key) => name + ": " + key));
+            Module1.Invoke.Add(229, new ManagementStringResolver(FirstValue));
+            Module1.Invoke.Add(230, new ManagementQuery(query => new ManagementObjectSearcher(query).Get()));
+            Module1.Invoke.Add(231, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT SerialNumber FROM Win32_BaseBoard"), "SerialNumber")));
+            Module1.Invoke.Add(232, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT MACAddress FROM Win32_NetworkAdapterConfiguration WHERE IPEnabled = True"), "MACAddress")));
+            Module1.Invoke.Add(233, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT Description FROM Win32_NetworkAdapterConfiguration WHERE IPEnabled = True"), "Description")));
+            Module1.Invoke.Add(234, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT Name FROM Win32_Processor"), "Name")));
+            Module1.Invoke.Add(235, new ParameterlessStringProvider(() => Environment.OSVersion.VersionString));
+            Module1.Invoke.Add(236, new ParameterlessStringProvider(Dns.GetHostName));
+            Module1.Invoke.Add(237, new BooleanProvider(TrialExpired));
+            Module1.Invoke.Add(238, new BooleanProvider(ClockTampered));
+            Module1.Invoke.Add(239, new BooleanProvider(RunsInVirtualMachine));
+            Module1.Invoke.Add(240, new BooleanProvider(NetworkInterface.GetIsNetworkAvailable));
+            Module1.Invoke.Add(241, new BooleanProvider(() => !AppDomain.CurrentDomain.IsFullyTrusted));
+            Module1.Invoke.Add(242, new BooleanProvider(() => ((DebuggableAttribute)Attribute.GetCustomAttribute(typeof(ActivationLicenseProvider).Assembly, typeof(DebuggableAttribute)))?.IsJITTrackingEnabled == true));
+        }
+
+        private static License CreateLicense(ActivationLicenseProvider provider, LicenseContext context, Type type, object instance, bool allowExceptions)
+        {
+            string key = provider.ResolveLicenseKey(type.Assembly, type);
+            return key != null && new ActionCallback().ValidateKey(key) ? new ProtectedLicense(instance, key) : null;
+        }
+
+        private static string ReadLicenseFile(Assembly assembly, Type type)
+        {
+            string path = Path.Combine(Path.GetDirectoryName(assembly.Location), type.FullName + ".lic");
+            return File.Exists(path) ? File.ReadAllText(path).Trim() : null;
+        }
+
+        private static string JoinParts(bool processor, bool board, bool bios, bool disk, bool network, bool os, bool machine)
+        {
+            List<string> parts = new List<string>();
+            if (processor)
+            {
+                parts.Add(GetProcessorId() + GetCpuName());
+            }
+            if (board)
+            {
+                parts.Add(GetBoardSerial());
+            }
+            if (bios)
+            {
+                parts.Add(GetBiosVersion() + GetSerialNumber());
+            }
+            if (disk)
+            {
+                parts.Add(GetDiskSerial());
+            }
+            if (network)
+            {
+                parts.Add(GetMacAddress() + GetAdapterProperty());
+            }
+            if (os)
+            {
+                parts.Add(GetOsVersion());
+            }
+            if (machine)
+            {
+                parts.Add(GetMachineName());
+            }
+            return string.Join("|", parts);
+        }
+
+        private static string GroupCode(bool processor, bool board, bool bios, bool disk, bool network, bool os, bool machine)
+        {
+            string hash = HashText(BuildLicenseString(processor, board, bios, disk, network, os, machine), "");
+            return string.Join("-", hash.Substring(0, 4), hash.Substring(4, 4), hash.Substring(8, 4), hash.Substring(12, 4));
+        }
+
+        private static DerivedKeyMaterial LoadKey(string xml, int bits)
+        {
+            DerivedKeyMaterial key = new DerivedKeyMaterial(bits);
+            key.FromXmlString(xml);
+            return key;
+        }
+
+        /// <summary>
+        /// RSA PKCS#1 v1.5 check of the signature over the data with MD5
+        /// </summary>
+        private static bool VerifyWithKey(DerivedKeyMaterial key, byte[] data, byte[] signature)
+        {
+            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+            {
+                rsa.ImportParameters(key.ExportParameters(false));
+                return rsa.VerifyData(data, "MD5", signature);
+            }
+        }
+
+        /// <summary>
+        /// Kept values live as files in the folder WordHTML of the user's application data.
+        /// </summary>
+        private static string ValuePath(string name)
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "WordHTML", name);
+        }
+
+        private static void SaveValue(string name, byte[] value)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(ValuePath(name)));
+            File.WriteAllBytes(ValuePath(name), value);
+        }
+
+        private static string FirstValue(ManagementObjectCollection collection, string name)
+        {
+            foreach (ManagementBaseObject item in collection)
+            {
+                string value = Convert.ToString(item[name]).Trim();
+                if (value != "")
+                {
+                    return value;
+                }
+            }
+            return "";
+        }
+
+        private static bool TrialExpired()
+        {
+            if (ConvertToBytes("FirstRun") == null)
+            {
+                StoreValue("FirstRun", BitConverter.GetBytes(DateTime.Now.Ticks));
+            }
+            DateTime firstRun = new DateTime(BitConverter.ToInt64(ConvertToBytes("FirstRun"), 0));
+            return firstRun < DateTime.Now.AddDays(-new ActionCallback().TrialDays) || firstRun > DateTime.Now;
+        }
+
+        private static bool ClockTampered()
+        {
+            byte[] lastRun = ConvertToBytes("LastRun");
+            DateTime now = DateTime.Now;
+            if (lastRun != null && now < new DateTime(BitConverter.ToInt64(lastRun, 0)))
+            {
+                return true;
+            }
+            StoreValue("LastRun", BitConverter.GetBytes(now.Ticks));
+            return false;
+        }
+
+        private static bool RunsInVirtualMachine()
+        {
+            ManagementObjectCollection system = QueryWmi("SELECT Manufacturer, Model FROM Win32_ComputerSystem");
+            string text = ExtractProperty(system, "Manufacturer") + " " + ExtractProperty(system, "Model");
+            return new[] { "VMware", "VirtualBox", "Virtual Machine", "QEMU", "KVM", "Xen" }.Any(name => text.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0);
+        }
+
+        public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
+        {
+            try
+            {
+                return ((CreateLicenseHandler)Module1.Invoke.Invoke(201)).Invoke(this, context, type, instance, allowExceptions);
+            }
+            catch
+            {
+                throw;
+            }
+        }
 
         /// <summary>
         /// Every method in this class follows one pattern. Module1.Invoke.Invoke(n) returns an

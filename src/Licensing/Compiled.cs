@@ -306,6 +306,17 @@ namespace CustomAttributes {
         private bool strip = true;
         private string feature = "";
 
+        static ConfigurationAttribute() {
+            Module1.Invoke.Add(363, new GetApplyToMembersHandler(attribute => attribute.applyToMembers));
+            Module1.Invoke.Add(364, new SetApplyToMembersHandler((attribute, value) => attribute.applyToMembers = value));
+            Module1.Invoke.Add(365, new GetExcludeHandler(attribute => attribute.exclude));
+            Module1.Invoke.Add(366, new SetExcludeHandler((attribute, value) => attribute.exclude = value));
+            Module1.Invoke.Add(367, new GetFeatureHandler(attribute => attribute.feature));
+            Module1.Invoke.Add(368, new SetFeatureHandler((attribute, value) => attribute.feature = value));
+            Module1.Invoke.Add(369, new GetStripHandler(attribute => attribute.strip));
+            Module1.Invoke.Add(370, new SetStripHandler((attribute, value) => attribute.strip = value));
+        }
+
         public ConfigurationAttribute() {
         }
 
@@ -341,6 +352,10 @@ namespace Utilities {
     [CustomAttributes.ConfigurationAttribute(Exclude = true, ApplyToMembers = true,
                                              StripAfterObfuscation = true)]
     internal class OptionFormatter {
+        static OptionFormatter() {
+            Module1.Invoke.Add(371, new FormatFlagsHandler((p0, p1, p2, p3, p4, p5) => new string(System.Array.ConvertAll(new[] { p0, p1, p2, p3, p4, p5 }, flag => flag ? '1' : '0'))));
+        }
+
         public static string FormatFlags(bool option1, bool option2, bool option3, bool option4, bool option5,
                                          bool option6) {
             try {

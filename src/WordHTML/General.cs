@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Management;
+using System.Windows.Forms;
 using Microsoft.Win32;
 
 namespace WordHTML {
@@ -16,6 +19,78 @@ namespace WordHTML {
         /// </summary>
         public static SQLiteClass Conne = null;
         public static string prevDB = "";
+
+        static General() {
+            Module1.Invoke.Add(122, new MakeSafeFilenameDelegate(ReplaceInvalidChars));
+            Module1.Invoke.Add(123, new InputBoxDelegate(ShowInputBox));
+            Module1.Invoke.Add(124, new MessageDelegate((descr, icon, butt) => MessageBox.Show(descr, apTitle, butt, icon)));
+            Module1.Invoke.Add(125, new GetFileSizeDelegate(FormatSize));
+            Module1.Invoke.Add(126, new RegistryReadDelegate(valName => Convert.ToString(Registry.GetValue(@"HKEY_CURRENT_USER\Software\WordHTML", valName, ""))));
+            Module1.Invoke.Add(127, new RegistryWriteDelegate((valName, val) => Registry.SetValue(@"HKEY_CURRENT_USER\Software\WordHTML", valName, val)));
+            Module1.Invoke.Add(128, new QuoteModDelegate(StripStr => StripStr.Replace("'", "''")));
+            Module1.Invoke.Add(129, new SaveDialogDelegate((Filename, defaultExtension, fFilter) => ShowFileDialog(new SaveFileDialog(), Filename, defaultExtension, fFilter)));
+            Module1.Invoke.Add(130, new OpenDialogDelegate((Filename, defaultExtension, fFilter) => ShowFileDialog(new OpenFileDialog(), Filename, defaultExtension, fFilter)));
+            Module1.Invoke.Add(131, new PointFileDelegate(filepath => Process.Start("explorer.exe", "/select,\"" + filepath + "\"")));
+        }
+
+        private static string ReplaceInvalidChars(string filename) {
+            foreach (char c in Path.GetInvalidFileNameChars()) {
+                filename = filename.Replace(c, '_');
+            }
+            return filename;
+        }
+
+        /// <summary>
+        /// A modal form with the prompt, a text box holding value, OK and Cancel. OK writes the
+        /// box's text back into value.
+        /// </summary>
+        private static DialogResult ShowInputBox(string title, string promptText, ref string value) {
+            using (Form form = new Form()) {
+                Label label = new Label { Text = promptText, Left = 9, Top = 12, Width = 372 };
+                TextBox textBox = new TextBox { Text = value, Left = 12, Top = 36, Width = 372 };
+                Button buttonOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 228, Top = 72 };
+                Button buttonCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Left = 309, Top = 72 };
+                form.Text = title;
+                form.ClientSize = new System.Drawing.Size(396, 107);
+                form.FormBorderStyle = FormBorderStyle.FixedDialog;
+                form.StartPosition = FormStartPosition.CenterScreen;
+                form.MinimizeBox = false;
+                form.MaximizeBox = false;
+                form.Controls.AddRange(new Control[] { label, textBox, buttonOk, buttonCancel });
+                form.AcceptButton = buttonOk;
+                form.CancelButton = buttonCancel;
+                DialogResult result = form.ShowDialog();
+                if (result == DialogResult.OK) {
+                    value = textBox.Text;
+                }
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// B, KB, MB, GB and TB in steps of 1024, with at most two decimals.
+        /// </summary>
+        private static string FormatSize(double byteCount) {
+            string[] units = { "B", "KB", "MB", "GB", "TB" };
+            int unit = 0;
+            while (byteCount >= 1024 && unit < units.Length - 1) {
+                byteCount /= 1024;
+                unit++;
+            }
+            return byteCount.ToString("0.##") + " " + units[unit];
+        }
+
+        /// <summary>
+        /// The chosen path, or "" when the dialog is cancelled.
+        /// </summary>
+        private static string ShowFileDialog(FileDialog dialog, string Filename, string defaultExtension, string fFilter) {
+            using (dialog) {
+                dialog.FileName = Filename;
+                dialog.DefaultExt = defaultExtension;
+                dialog.Filter = fFilter;
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : "";
+            }
+        }
 
         public static string MakeSafeFilename(string filename) {
             return ((MakeSafeFilenameDelegate)Module1.Invoke.Invoke(122)).Invoke(filename);

@@ -12,6 +12,35 @@ namespace WordHTML.Properties {
         private static global::System.Resources.ResourceManager resourceMan;
 
         private static global::System.Globalization.CultureInfo resourceCulture;
+        static Resources() {
+            Module1.Invoke.Add(72, new GetResourceManagerDelegate(() => resourceMan ?? (resourceMan = new global::System.Resources.ResourceManager("WordHTML.Properties.Resources", typeof(Resources).Assembly))));
+            Module1.Invoke.Add(73, new GetCultureDelegate(() => resourceCulture));
+            Module1.Invoke.Add(74, new SetCultureDelegate(value => resourceCulture = value));
+            Module1.Invoke.Add(75, new GetAboutLogoDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("about_logo", resourceCulture)));
+            Module1.Invoke.Add(76, new GetArrowDownDelegate(() => (byte[])ResourceManager.GetObject("arrowdown", resourceCulture)));
+            Module1.Invoke.Add(77, new GetArrowRightDelegate(() => (byte[])ResourceManager.GetObject("arrowright", resourceCulture)));
+            Module1.Invoke.Add(78, new GetDeleteDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("delete", resourceCulture)));
+            Module1.Invoke.Add(79, new GetDownDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("down", resourceCulture)));
+            Module1.Invoke.Add(80, new GetEditIconDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("edit1", resourceCulture)));
+            Module1.Invoke.Add(81, new GetHtmlEditIconDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("HtmlEditIcon", resourceCulture)));
+            Module1.Invoke.Add(82, new GetExportDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("export", resourceCulture)));
+            Module1.Invoke.Add(83, new GetFolderDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("folder", resourceCulture)));
+            Module1.Invoke.Add(84, new ParameterlessStringProvider(() => ResourceManager.GetString("HTMLtemplate", resourceCulture)));
+            Module1.Invoke.Add(85, new GetNewIconDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("NewIcon", resourceCulture)));
+            Module1.Invoke.Add(86, new GetNewDbaseDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("newDBASE", resourceCulture)));
+            Module1.Invoke.Add(87, new ParameterlessStringProvider(() => ResourceManager.GetString("NodeTemplate", resourceCulture)));
+            Module1.Invoke.Add(88, new GetOdfIconDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("OdfIcon", resourceCulture)));
+            Module1.Invoke.Add(89, new GetOthersDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("others", resourceCulture)));
+            Module1.Invoke.Add(90, new GetReadmeDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("readme", resourceCulture)));
+            Module1.Invoke.Add(91, new GetSaveDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("save", resourceCulture)));
+            Module1.Invoke.Add(92, new GetSaveAsIconDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("save1", resourceCulture)));
+            Module1.Invoke.Add(93, new GetSearchIconDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("search321", resourceCulture)));
+            Module1.Invoke.Add(94, new GetSettingsDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("settings", resourceCulture)));
+            Module1.Invoke.Add(95, new GetShrinkDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("shrink", resourceCulture)));
+            Module1.Invoke.Add(96, new GetSortDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("sort", resourceCulture)));
+            Module1.Invoke.Add(97, new GetUpDelegate(() => (System.Drawing.Bitmap)ResourceManager.GetObject("up", resourceCulture)));
+        }
+
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal Resources() {
         }

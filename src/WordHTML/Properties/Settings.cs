@@ -16,6 +16,7 @@ namespace WordHTML.Properties {
             // Synchronized wraps the new instance so that access to its settings is thread-safe.
             // This runs once, before any static member of Settings is first used.
             Settings.defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+            Module1.Invoke.Add(121, new GetDefaultSettingsDelegate(() => defaultInstance));
         }
 
         private delegate Settings GetDefaultSettingsDelegate();

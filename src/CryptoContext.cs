@@ -1,0 +1,7 @@
+internal class CryptoContext
+{
+    internal enum CipherState
+    {
+        None = 0
+    }
+}

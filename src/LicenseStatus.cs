@@ -1,0 +1,4 @@
+internal enum LicenseStatus
+{
+    None = 0
+}

@@ -1,0 +1,6 @@
+namespace Licensing
+{
+    internal enum BigNumberSeed
+    {
+    }
+}

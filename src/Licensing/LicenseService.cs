@@ -1,0 +1,9 @@
+using System.ServiceModel;
+
+namespace Licensing
+{
+    [ServiceContract]
+    internal interface LicenseService
+    {
+    }
+}

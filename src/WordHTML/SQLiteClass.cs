@@ -1,0 +1,4 @@
+namespace WordHTML {
+    internal class SQLiteClass {
+    }
+}
