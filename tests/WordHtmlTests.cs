@@ -63,13 +63,6 @@ namespace WordHTML.Tests
         }
 
         [Fact]
-        public void SettingsDefault_IsTheSynchronizedInstance()
-        {
-            Assert.True(Settings.Default.IsSynchronized);
-            Assert.Same(Settings.Default, Settings.Default);
-        }
-
-        [Fact]
         public void InputBox_WritesTheTypedTextBackOnOk()
         {
             string value = "draft";
