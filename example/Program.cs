@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Reflection;
+using System.Web.Services.Protocols;
 using LicenseFactories;
 using Licensing;
 using WordHTML;
@@ -46,7 +47,7 @@ internal static class Program
             new ActivationLicenseProvider.LicenseClient(Environment.GetEnvironmentVariable("WORDHTML_ACTIVATION_URL")).ProcessBlob(new byte[] { 1, 2, 3 });
             Console.WriteLine("Activation accepted");
         }
-        catch (Exception e)
+        catch (SoapException e)
         {
             Console.WriteLine("Activation refused by the server: " + e.Message);
         }
