@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Reflection;
-using CustomAttributes;
 using LicenseFactories;
 using Utilities;
 using Xunit;
@@ -65,18 +64,6 @@ namespace WordHTML.Tests
             if (type == typeof(DateTime)) return new DateTime(2031, 5, 6, 7, 8, 9, DateTimeKind.Utc);
             if (type == typeof(SortedList)) return new SortedList { { "seats", 3 } };
             return Enum.ToObject(type, 1);
-        }
-
-        [Fact]
-        public void ConfigurationAttribute_ReadsWhatIsSet()
-        {
-            ConfigurationAttribute attribute = Attribute.GetCustomAttributes(typeof(LicenseInfo)).OfType<ConfigurationAttribute>().Single();
-            Assert.True(attribute.Exclude && attribute.ApplyToMembers && attribute.StripAfterObfuscation);
-            Assert.Equal("", attribute.Feature);
-
-            ConfigurationAttribute changed = new ConfigurationAttribute { Exclude = false, ApplyToMembers = false, StripAfterObfuscation = false, Feature = "renaming" };
-            Assert.False(changed.Exclude || changed.ApplyToMembers || changed.StripAfterObfuscation);
-            Assert.Equal("renaming", changed.Feature);
         }
 
         [Fact]

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 
 
-[CustomAttributes.Configuration(Exclude = true, ApplyToMembers = true, StripAfterObfuscation = true)]
+[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true, StripAfterObfuscation = true)]
 internal class LicenseInfo
 {
 	/// <summary>
@@ -798,7 +798,7 @@ namespace LicenseFactories
 	/// Static factory that follows the same dispatch pattern, continuing the numbering at 446 and
 	/// 447.
 	/// </summary>
-	[CustomAttributes.Configuration(Exclude = true, ApplyToMembers = true, StripAfterObfuscation = true)]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true, StripAfterObfuscation = true)]
 	internal static class LicenseProvider2
 	{
 		static LicenseProvider2()

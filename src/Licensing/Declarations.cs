@@ -253,94 +253,9 @@ namespace Licensing {
     }
 }
 
-namespace CustomAttributes {
-    [System.Runtime.InteropServices.ComVisible(true)]
-    [ConfigurationAttribute(Exclude = true, ApplyToMembers = true,
-                            StripAfterObfuscation = true)]
-    [System.AttributeUsage(
-        System.AttributeTargets.Assembly | System.AttributeTargets.Class |
-        System.AttributeTargets.Struct | System.AttributeTargets.Enum |
-        System.AttributeTargets.Method | System.AttributeTargets.Property |
-        System.AttributeTargets.Field | System.AttributeTargets.Event |
-        System.AttributeTargets.Interface | System.AttributeTargets.Parameter |
-        System.AttributeTargets.Delegate,
-        AllowMultiple = true, Inherited = false)]
-    internal sealed class ConfigurationAttribute : System.Attribute {
-        public bool ApplyToMembers {
-            get {
-                return ((ConfigurationAttribute.GetApplyToMembersHandler)Module1.Invoke.Invoke(363))(this);
-            }
-            set {
-                ((ConfigurationAttribute.SetApplyToMembersHandler)Module1.Invoke.Invoke(364))(this, value);
-            }
-        }
-
-        public bool Exclude {
-            get {
-                return ((ConfigurationAttribute.GetExcludeHandler)Module1.Invoke.Invoke(365))(this);
-            }
-            set {
-                ((ConfigurationAttribute.SetExcludeHandler)Module1.Invoke.Invoke(366))(this, value);
-            }
-        }
-
-        public string Feature {
-            get {
-                return ((ConfigurationAttribute.GetFeatureHandler)Module1.Invoke.Invoke(367))(this);
-            }
-            set {
-                ((ConfigurationAttribute.SetFeatureHandler)Module1.Invoke.Invoke(368))(this, value);
-            }
-        }
-
-        public bool StripAfterObfuscation {
-            get {
-                return ((ConfigurationAttribute.GetStripHandler)Module1.Invoke.Invoke(369))(this);
-            }
-            set {
-                ((ConfigurationAttribute.SetStripHandler)Module1.Invoke.Invoke(370))(this, value);
-            }
-        }
-        private bool applyToMembers = true;
-        private bool exclude = true;
-        private bool strip = true;
-        private string feature = "";
-
-        static ConfigurationAttribute() {
-            Module1.Invoke.Add(363, new GetApplyToMembersHandler(attribute => attribute.applyToMembers));
-            Module1.Invoke.Add(364, new SetApplyToMembersHandler((attribute, value) => attribute.applyToMembers = value));
-            Module1.Invoke.Add(365, new GetExcludeHandler(attribute => attribute.exclude));
-            Module1.Invoke.Add(366, new SetExcludeHandler((attribute, value) => attribute.exclude = value));
-            Module1.Invoke.Add(367, new GetFeatureHandler(attribute => attribute.feature));
-            Module1.Invoke.Add(368, new SetFeatureHandler((attribute, value) => attribute.feature = value));
-            Module1.Invoke.Add(369, new GetStripHandler(attribute => attribute.strip));
-            Module1.Invoke.Add(370, new SetStripHandler((attribute, value) => attribute.strip = value));
-        }
-
-        public ConfigurationAttribute() {
-        }
-
-        private delegate bool GetApplyToMembersHandler(ConfigurationAttribute p0);
-
-        private delegate bool GetExcludeHandler(ConfigurationAttribute p0);
-
-        private delegate string GetFeatureHandler(ConfigurationAttribute p0);
-
-        private delegate bool GetStripHandler(ConfigurationAttribute p0);
-
-        private delegate void SetApplyToMembersHandler(ConfigurationAttribute p0, bool value);
-
-        private delegate void SetExcludeHandler(ConfigurationAttribute p0, bool value);
-
-        private delegate void SetFeatureHandler(ConfigurationAttribute p0, string value);
-
-        private delegate void SetStripHandler(ConfigurationAttribute p0, bool value);
-    }
-}
-
 namespace FeatureAttributes {
-    [CustomAttributes.ConfigurationAttribute(Exclude = true, ApplyToMembers = true,
-                                             StripAfterObfuscation = true)]
+    [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true,
+                                   StripAfterObfuscation = true)]
     [System.AttributeUsage(
         System.AttributeTargets.Class | System.AttributeTargets.Struct,
         AllowMultiple = false, Inherited = false)]
@@ -349,8 +264,8 @@ namespace FeatureAttributes {
 }
 
 namespace Utilities {
-    [CustomAttributes.ConfigurationAttribute(Exclude = true, ApplyToMembers = true,
-                                             StripAfterObfuscation = true)]
+    [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true,
+                                   StripAfterObfuscation = true)]
     internal class OptionFormatter {
         static OptionFormatter() {
             Module1.Invoke.Add(371, new FormatFlagsHandler((p0, p1, p2, p3, p4, p5) => new string(System.Array.ConvertAll(new[] { p0, p1, p2, p3, p4, p5 }, flag => flag ? '1' : '0'))));
