@@ -15,7 +15,7 @@ internal static class Program
 {
     private static void Main()
     {
-        LicenseInfo info = LicenseProvider2.CreateLicenseInfo();
+        LicenseInfo info = LicenseInfoFactory.CreateLicenseInfo();
         info.WriteIsTrial(true);
         info.ExpirationDays = 30;
         info.LicenseServer = "licensing.example";

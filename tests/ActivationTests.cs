@@ -17,7 +17,7 @@ namespace WordHTML.Tests
 
         private static readonly byte[] License = { 1, 2, 3 };
 
-        private static readonly Type Session = typeof(ActivationLicenseProvider).GetNestedType("LicenseSession2", BindingFlags.NonPublic);
+        private static readonly Type Session = typeof(ActivationLicenseProvider).GetNestedType("RenewalSession", BindingFlags.NonPublic);
 
         [Fact]
         public void ProcessBlobAndActivate_EndInTheServersRefusal()

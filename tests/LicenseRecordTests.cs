@@ -15,12 +15,12 @@ namespace WordHTML.Tests
         [Fact]
         public void NewRecord_KeepsItsFieldDefaults()
         {
-            LicenseInfo info = LicenseProvider2.CreateLicenseInfo();
+            LicenseInfo info = LicenseInfoFactory.CreateLicenseInfo();
 
             Assert.Empty(info.ReadMetadata());
             Assert.Equal(info.ReadUserName(), info.ReadProductKey());
             Assert.InRange(info.ExpirationDate, DateTime.Now.AddMinutes(-1), DateTime.Now);
-            Assert.Equal(default(CryptoContext.CipherState), LicenseProvider2.CreateDefaultKind());
+            Assert.Equal(default(CryptoContext.CipherState), LicenseInfoFactory.CreateDefaultKind());
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace WordHTML.Tests
 
             foreach (var pair in pairs)
             {
-                LicenseInfo info = LicenseProvider2.CreateLicenseInfo();
+                LicenseInfo info = LicenseInfoFactory.CreateLicenseInfo();
                 object[] before = pairs.Select(p => p.Read.Invoke(info, null)).ToArray();
                 object value = Sample(pair.Read.ReturnType);
 

@@ -54,7 +54,7 @@ internal class LicenseInfo
 
 	/// <summary>
 	/// The three cipher states start at the enum's zero value until written. CreateDefaultKind in
-	/// LicenseProvider2 supplies a default state for them.
+	/// LicenseInfoFactory supplies a default state for them.
 	/// </summary>
 	private CryptoContext.CipherState primaryKind;
 	private CryptoContext.CipherState secondaryKind;
@@ -161,7 +161,7 @@ internal class LicenseInfo
 
 	/// <summary>
 	/// The constructor is internal with an empty body. All defaults come from the field
-	/// initializers above, and LicenseProvider2.CreateLicenseInfo is the factory for new records.
+	/// initializers above, and LicenseInfoFactory.CreateLicenseInfo is the factory for new records.
 	/// </summary>
 	internal LicenseInfo()
 	{
@@ -799,9 +799,9 @@ namespace LicenseFactories
 	/// 447.
 	/// </summary>
 	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true, StripAfterObfuscation = true)]
-	internal static class LicenseProvider2
+	internal static class LicenseInfoFactory
 	{
-		static LicenseProvider2()
+		static LicenseInfoFactory()
 		{
 			Module1.Invoke.Add(446, new CreateLicenseInfoInvoker(() => new LicenseInfo()));
 			Module1.Invoke.Add(447, new CreateDefaultKindInvoker(() => default(CryptoContext.CipherState)));

@@ -531,13 +531,13 @@ namespace Licensing
             }
         }
 
-        private class LicenseSession2
+        private class RenewalSession
         {
             /// <summary>
             /// Single shared session. Replacing it does not stop the old RenewalTimer, so that
             /// timer has to be disposed separately.
             /// </summary>
-            internal static LicenseSession2 Current;
+            internal static RenewalSession Current;
 
             /// <summary>
             /// The timer calls OnTick on a thread-pool thread, not the UI thread. Anything OnTick
@@ -561,13 +561,13 @@ namespace Licensing
 
             private ActionCallback verifier;
 
-            private delegate void RenewInvoker(LicenseSession2 p0);
+            private delegate void RenewInvoker(RenewalSession p0);
 
             private delegate void AttachVerifierInvoker(ActionCallback p0);
 
-            private delegate void TickInvoker(LicenseSession2 p0, object p1);
+            private delegate void TickInvoker(RenewalSession p0, object p1);
 
-            static LicenseSession2()
+            static RenewalSession()
             {
                 Module1.Invoke.Add(271, new AttachVerifierInvoker(StartSession));
                 Module1.Invoke.Add(272, new RenewInvoker(RenewLicense));
@@ -580,7 +580,7 @@ namespace Licensing
                 {
                     Current.RenewalTimer.Dispose();
                 }
-                Current = new LicenseSession2(0uL, null, Guid.Empty, 0, verifier.ProductName, verifier.MinimumSeats, verifier);
+                Current = new RenewalSession(0uL, null, Guid.Empty, 0, verifier.ProductName, verifier.MinimumSeats, verifier);
                 int period = verifier.CheckIntervalMinutes * 60000;
                 Current.RenewalTimer = new global::System.Threading.Timer(Current.OnTick, null, period, period);
             }
@@ -588,7 +588,7 @@ namespace Licensing
             /// <summary>
             /// The answer is kept only where the verifier holds it for a licence.
             /// </summary>
-            private static void RenewLicense(LicenseSession2 session)
+            private static void RenewLicense(RenewalSession session)
             {
                 byte[] answer = new LicenseClient(session.verifier.ActivationUrl).ProcessBlob(session.licenseData);
                 if (session.verifier.VerifyLicense(answer))
@@ -601,7 +601,7 @@ namespace Licensing
             /// <summary>
             /// Runs on a timer thread, which must not throw.
             /// </summary>
-            private static void RenewOnTick(LicenseSession2 session, object state)
+            private static void RenewOnTick(RenewalSession session, object state)
             {
                 try
                 {
@@ -629,7 +629,7 @@ namespace Licensing
                 }
             }
 
-            public LicenseSession2(ulong productId, byte[] licenseData, Guid machineId, int edition, string customerName, int seatCount, ActionCallback verifier)
+            public RenewalSession(ulong productId, byte[] licenseData, Guid machineId, int edition, string customerName, int seatCount, ActionCallback verifier)
             {
                 this.productId = productId;
                 // The array is stored as given, not copied, so later changes by the caller show

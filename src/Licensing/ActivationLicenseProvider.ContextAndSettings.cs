@@ -62,7 +62,7 @@ namespace Licensing
 				Text37 = AesProviderFactory.DecryptString(3960);
 				Text38 = AesProviderFactory.DecryptString(3966);
 				Text39 = AesProviderFactory.DecryptString(3972);
-				Text3980 = AesProviderFactory.DecryptString(3980);
+				Text40 = AesProviderFactory.DecryptString(3980);
 			}
 		}
 

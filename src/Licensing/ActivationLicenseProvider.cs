@@ -874,7 +874,7 @@ namespace Licensing
 
             internal static string Text39;
 
-            internal static string Text3980;
+            internal static string Text40;
         }
     }
 }
