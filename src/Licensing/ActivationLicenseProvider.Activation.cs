@@ -324,7 +324,7 @@ namespace Licensing
 
             private delegate void ActivateAsyncWithStateInvoker(ActivationServiceClient p0, byte[] p1, object p2);
 
-            private delegate void CancelActivateInvoker(ActivationServiceClient p0, object p1);
+            private delegate void ActivateCompletedInvoker(ActivationServiceClient p0, object p1);
 
             private delegate void AddCompletedInvoker(ActivationServiceClient p0, ActivateCompletedEventHandler p1);
 
@@ -345,7 +345,7 @@ namespace Licensing
                 Module1.Invoke.Add(265, new EndActivateInvoker((client, asyncResult) => (byte[])client.EndInvoke(asyncResult)[0]));
                 Module1.Invoke.Add(266, new ActivateAsyncInvoker((client, license) => client.ActivateAsyncWithState(license, null)));
                 Module1.Invoke.Add(267, new ActivateAsyncWithStateInvoker(StartActivate));
-                Module1.Invoke.Add(268, new CancelActivateInvoker(RaiseActivateCompleted));
+                Module1.Invoke.Add(268, new ActivateCompletedInvoker(RaiseActivateCompleted));
                 Module1.Invoke.Add(269, new CancelAsyncInvoker((client, state) => client.CancelAsync(state)));
             }
 
@@ -353,7 +353,7 @@ namespace Licensing
             {
                 if (client.operationCompletedCallback == null)
                 {
-                    client.operationCompletedCallback = new SendOrPostCallback(client.CancelActivateAsync);
+                    client.operationCompletedCallback = new SendOrPostCallback(client.OnActivateOperationCompleted);
                 }
                 client.InvokeAsync("Activate", new object[] { license }, client.operationCompletedCallback, userState);
             }
@@ -459,11 +459,11 @@ namespace Licensing
                 }
             }
 
-            private void CancelActivateAsync(object state)
+            private void OnActivateOperationCompleted(object state)
             {
                 try
                 {
-                    ((CancelActivateInvoker)Module1.Invoke.Invoke(268))(this, state);
+                    ((ActivateCompletedInvoker)Module1.Invoke.Invoke(268))(this, state);
                 }
                 catch
                 {
@@ -499,7 +499,7 @@ namespace Licensing
             /// Error, cancelled and user state go to AsyncCompletedEventArgs. The raw results array
             /// is kept for GetResult.
             /// </summary>
-            internal ActivateCompletedEventArgs(object[] results, Exception error, bool cancelled, object st) : base(error, cancelled, st)
+            internal ActivateCompletedEventArgs(object[] results, Exception error, bool cancelled, object userState) : base(error, cancelled, userState)
             {
                 this.results = results;
             }
