@@ -33,23 +33,23 @@ namespace Licensing
             Module1.Invoke.Add(204, new LogLineHandler(Console.WriteLine));
             Module1.Invoke.Add(205, new ParameterlessStringProvider(() => ReadConfigString("ProductKey")));
             Module1.Invoke.Add(206, new StringTransformer(name => ConfigurationManager.AppSettings[name]));
-            Module1.Invoke.Add(207, new BuildAltKeyHandler(JoinParts));
+            Module1.Invoke.Add(207, new LicenseStringHandler(JoinParts));
             Module1.Invoke.Add(208, new ParameterlessStringProvider(() => typeof(ActivationLicenseProvider).Assembly.GetName().Version.ToString()));
             Module1.Invoke.Add(209, new ParameterlessStringProvider(() => typeof(ActivationLicenseProvider).Assembly.GetName().Name));
-            Module1.Invoke.Add(210, new BuildKeyHandler((processor, board, bios, disk, network, os) => BuildRegistrationCode(processor, board, bios, disk, network, os, false)));
-            Module1.Invoke.Add(211, new BuildSecretTextHandler((processor, board, bios, disk, network, os, machine) => EncryptText(BuildLicenseString(processor, board, bios, disk, network, os, machine))));
-            Module1.Invoke.Add(212, new FormatOptionsHandler((text, processor, board, bios, disk, network, os) => HashText(text, BuildFingerprint(processor, board, bios, disk, network, os))));
-            Module1.Invoke.Add(213, new BuildOptionsTextHandler(GroupCode));
+            Module1.Invoke.Add(210, new FingerprintHandler((processor, board, bios, disk, network, os) => BuildRegistrationCode(processor, board, bios, disk, network, os, false)));
+            Module1.Invoke.Add(211, new ActivationCodeHandler((processor, board, bios, disk, network, os, machine) => EncryptText(BuildLicenseString(processor, board, bios, disk, network, os, machine))));
+            Module1.Invoke.Add(212, new SignedCodeHandler((text, processor, board, bios, disk, network, os) => HashText(text, BuildFingerprint(processor, board, bios, disk, network, os))));
+            Module1.Invoke.Add(213, new RegistrationCodeHandler(GroupCode));
             Module1.Invoke.Add(214, new BoolStringResolver(licensed => licensed ? "Licensed" : "Unlicensed"));
             Module1.Invoke.Add(215, new ParameterlessStringProvider(() => Environment.MachineName));
-            Module1.Invoke.Add(216, new ParseCodeHandler((f, g, h) => BitConverter.ToUInt32(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(f + g + h)), 0)));
-            Module1.Invoke.Add(217, new JoinPathHandler((text, salt) => BitConverter.ToString(SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(text + salt))).Replace("-", "")));
+            Module1.Invoke.Add(216, new ChecksumHandler((first, second, third) => BitConverter.ToUInt32(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(first + second + third)), 0)));
+            Module1.Invoke.Add(217, new HashTextHandler((text, salt) => BitConverter.ToString(SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(text + salt))).Replace("-", "")));
             Module1.Invoke.Add(218, new DerivedKeyFactory(LoadKey));
             Module1.Invoke.Add(219, new DerivedKeyVerifier(VerifyWithKey));
             Module1.Invoke.Add(220, new ReadResourceBytesHandler(name => File.Exists(ValuePath(name)) ? File.ReadAllBytes(ValuePath(name)) : null));
             Module1.Invoke.Add(221, new SaveBytesHandler(SaveValue));
             Module1.Invoke.Add(222, new CombineStringsHandler((name, alias) => string.IsNullOrEmpty(alias) ? name : alias));
-            Module1.Invoke.Add(223, new ParseVersionHandler(ComputeChecksum));
+            Module1.Invoke.Add(223, new SeedHandler(ComputeChecksum));
             Module1.Invoke.Add(224, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT SerialNumber FROM Win32_BIOS"), "SerialNumber")));
             Module1.Invoke.Add(225, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT ProcessorId FROM Win32_Processor"), "ProcessorId")));
             Module1.Invoke.Add(226, new ParameterlessStringProvider(() => ExtractProperty(QueryWmi("SELECT Version FROM Win32_BIOS"), "Version")));
@@ -271,11 +271,11 @@ namespace Licensing
             }
         }
 
-        internal static string ReadConfigString(string f)
+        internal static string ReadConfigString(string name)
         {
             try
             {
-                return ((StringTransformer)Module1.Invoke.Invoke(206)).Invoke(f);
+                return ((StringTransformer)Module1.Invoke.Invoke(206)).Invoke(name);
             }
             catch
             {
@@ -287,11 +287,11 @@ namespace Licensing
         /// The seven flags are passed on positionally. Their order must match the delegate's
         /// parameter list, because the compiler cannot catch swapped bool arguments.
         /// </summary>
-        internal static string BuildLicenseString(bool f, bool g, bool h, bool @as, bool by, bool @do, bool fl)
+        internal static string BuildLicenseString(bool processor, bool board, bool bios, bool disk, bool network, bool os, bool machine)
         {
             try
             {
-                return ((BuildAltKeyHandler)Module1.Invoke.Invoke(207)).Invoke(f, g, h, @as, by, @do, fl);
+                return ((LicenseStringHandler)Module1.Invoke.Invoke(207)).Invoke(processor, board, bios, disk, network, os, machine);
             }
             catch
             {
@@ -325,13 +325,13 @@ namespace Licensing
 
         /// <summary>
         /// This takes one flag fewer than BuildLicenseString and BuildActivationCode, because it
-        /// goes through a different delegate type (BuildKeyHandler) with six parameters.
+        /// goes through a different delegate type (FingerprintHandler) with six parameters.
         /// </summary>
-        internal static string BuildFingerprint(bool f, bool g, bool h, bool @as, bool by, bool @do)
+        internal static string BuildFingerprint(bool processor, bool board, bool bios, bool disk, bool network, bool os)
         {
             try
             {
-                return ((BuildKeyHandler)Module1.Invoke.Invoke(210)).Invoke(f, g, h, @as, by, @do);
+                return ((FingerprintHandler)Module1.Invoke.Invoke(210)).Invoke(processor, board, bios, disk, network, os);
             }
             catch
             {
@@ -339,11 +339,11 @@ namespace Licensing
             }
         }
 
-        internal static string BuildActivationCode(bool f, bool g, bool h, bool @as, bool by, bool @do, bool fl)
+        internal static string BuildActivationCode(bool processor, bool board, bool bios, bool disk, bool network, bool os, bool machine)
         {
             try
             {
-                return ((BuildSecretTextHandler)Module1.Invoke.Invoke(211)).Invoke(f, g, h, @as, by, @do, fl);
+                return ((ActivationCodeHandler)Module1.Invoke.Invoke(211)).Invoke(processor, board, bios, disk, network, os, machine);
             }
             catch
             {
@@ -352,14 +352,14 @@ namespace Licensing
         }
 
         /// <summary>
-        /// The string comes first and the six flags follow, matching FormatOptionsHandler's
+        /// The string comes first and the six flags follow, matching SignedCodeHandler's
         /// signature.
         /// </summary>
-        internal static string BuildSignedCode(string f, bool g, bool h, bool @as, bool by, bool @do, bool fl)
+        internal static string BuildSignedCode(string text, bool processor, bool board, bool bios, bool disk, bool network, bool os)
         {
             try
             {
-                return ((FormatOptionsHandler)Module1.Invoke.Invoke(212)).Invoke(f, g, h, @as, by, @do, fl);
+                return ((SignedCodeHandler)Module1.Invoke.Invoke(212)).Invoke(text, processor, board, bios, disk, network, os);
             }
             catch
             {
@@ -367,11 +367,11 @@ namespace Licensing
             }
         }
 
-        internal static string BuildRegistrationCode(bool f, bool g, bool h, bool @as, bool by, bool @do, bool fl)
+        internal static string BuildRegistrationCode(bool processor, bool board, bool bios, bool disk, bool network, bool os, bool machine)
         {
             try
             {
-                return ((BuildOptionsTextHandler)Module1.Invoke.Invoke(213)).Invoke(f, g, h, @as, by, @do, fl);
+                return ((RegistrationCodeHandler)Module1.Invoke.Invoke(213)).Invoke(processor, board, bios, disk, network, os, machine);
             }
             catch
             {
@@ -384,42 +384,42 @@ namespace Licensing
         /// callers.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string EncryptText(string f)
+        internal static string EncryptText(string text)
         {
             // The key is 32 ASCII bytes, so AES runs with a 256-bit key; a key string of another
             // length changes the key size or makes CreateEncryptor throw.
-            byte[] array = Encoding.ASCII.GetBytes("REPLACE_WITH_32_BYTE_SECRET_KEY!");
+            byte[] key = Encoding.ASCII.GetBytes("REPLACE_WITH_32_BYTE_SECRET_KEY!");
             // The IV must be exactly 16 ASCII bytes, the AES block size, or CreateEncryptor
             // throws.
-            byte[] rgbIV = Encoding.ASCII.GetBytes("REPLACE_WITH_IV!");
-            SymmetricAlgorithm symmetricAlgorithm = AesProviderFactory.Create();
-            symmetricAlgorithm.Mode = CipherMode.CBC;
-            ICryptoTransform transform = symmetricAlgorithm.CreateEncryptor(array, rgbIV);
+            byte[] iv = Encoding.ASCII.GetBytes("REPLACE_WITH_IV!");
+            SymmetricAlgorithm algorithm = AesProviderFactory.Create();
+            algorithm.Mode = CipherMode.CBC;
+            ICryptoTransform transform = algorithm.CreateEncryptor(key, iv);
             MemoryStream memoryStream = new MemoryStream();
             CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Write);
             // Text is encoded as UTF-16, two bytes per character, so decrypting must also use
             // Encoding.Unicode. For example, "abc" gives 6 bytes, padded to one 16-byte block,
             // which becomes 24 Base64 characters.
-            byte[] bytes = Encoding.Unicode.GetBytes(f);
+            byte[] bytes = Encoding.Unicode.GetBytes(text);
             cryptoStream.Write(bytes, 0, bytes.Length);
             // FlushFinalBlock writes the padded last block. Reading the MemoryStream before this
             // call would lose the tail of the ciphertext.
             cryptoStream.FlushFinalBlock();
             // ToArray is taken before either stream is closed, so the closes after it cannot
             // change the result.
-            byte[] array2 = memoryStream.ToArray();
+            byte[] cipherText = memoryStream.ToArray();
             memoryStream.Close();
             cryptoStream.Close();
             // Base64 keeps the binary ciphertext safe to store or show as text. An empty input
             // still yields one full padded block.
-            return Convert.ToBase64String(array2);
+            return Convert.ToBase64String(cipherText);
         }
 
-        internal static string GetStatusText(bool f)
+        internal static string GetStatusText(bool licensed)
         {
             try
             {
-                return ((BoolStringResolver)Module1.Invoke.Invoke(214)).Invoke(f);
+                return ((BoolStringResolver)Module1.Invoke.Invoke(214)).Invoke(licensed);
             }
             catch
             {
@@ -443,11 +443,11 @@ namespace Licensing
         /// This returns an unsigned value, so callers comparing it must not treat it as a signed
         /// int.
         /// </summary>
-        internal static uint ComputeChecksum(string f, string g, string h)
+        internal static uint ComputeChecksum(string first, string second, string third)
         {
             try
             {
-                return ((ParseCodeHandler)Module1.Invoke.Invoke(216)).Invoke(f, g, h);
+                return ((ChecksumHandler)Module1.Invoke.Invoke(216)).Invoke(first, second, third);
             }
             catch
             {
@@ -455,11 +455,11 @@ namespace Licensing
             }
         }
 
-        internal static string HashText(string f, string g)
+        internal static string HashText(string text, string salt)
         {
             try
             {
-                return ((JoinPathHandler)Module1.Invoke.Invoke(217)).Invoke(f, g);
+                return ((HashTextHandler)Module1.Invoke.Invoke(217)).Invoke(text, salt);
             }
             catch
             {
@@ -526,11 +526,11 @@ namespace Licensing
             }
         }
 
-        private static string ResolveAlias(string f, string g)
+        private static string ResolveAlias(string name, string alias)
         {
             try
             {
-                return ((CombineStringsHandler)Module1.Invoke.Invoke(222)).Invoke(f, g);
+                return ((CombineStringsHandler)Module1.Invoke.Invoke(222)).Invoke(name, alias);
             }
             catch
             {
@@ -538,11 +538,11 @@ namespace Licensing
             }
         }
 
-        private static uint ComputeSeed(string f, string g, string h)
+        private static uint ComputeSeed(string first, string second, string third)
         {
             try
             {
-                return ((ParseVersionHandler)Module1.Invoke.Invoke(223)).Invoke(f, g, h);
+                return ((SeedHandler)Module1.Invoke.Invoke(223)).Invoke(first, second, third);
             }
             catch
             {
@@ -598,11 +598,11 @@ namespace Licensing
             }
         }
 
-        internal static string FormatLicense(string f, string g)
+        internal static string FormatLicense(string name, string key)
         {
             try
             {
-                return ((StringPairResolver)Module1.Invoke.Invoke(228)).Invoke(f, g);
+                return ((StringPairResolver)Module1.Invoke.Invoke(228)).Invoke(name, key);
             }
             catch
             {
@@ -614,11 +614,11 @@ namespace Licensing
         /// The collection passed here is the kind QueryWmi returns, so the two are meant to be used
         /// together.
         /// </summary>
-        internal static string ExtractProperty(ManagementObjectCollection f, string g)
+        internal static string ExtractProperty(ManagementObjectCollection collection, string name)
         {
             try
             {
-                return ((ManagementStringResolver)Module1.Invoke.Invoke(229)).Invoke(f, g);
+                return ((ManagementStringResolver)Module1.Invoke.Invoke(229)).Invoke(collection, name);
             }
             catch
             {
@@ -630,11 +630,11 @@ namespace Licensing
         /// The query string goes to the resolved routine unchanged. A malformed WMI query surfaces
         /// as the exception that routine throws.
         /// </summary>
-        internal static ManagementObjectCollection QueryWmi(string f)
+        internal static ManagementObjectCollection QueryWmi(string query)
         {
             try
             {
-                return ((ManagementQuery)Module1.Invoke.Invoke(230)).Invoke(f);
+                return ((ManagementQuery)Module1.Invoke.Invoke(230)).Invoke(query);
             }
             catch
             {

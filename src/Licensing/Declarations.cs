@@ -73,8 +73,8 @@ namespace Licensing {
 
         private delegate void TimerTickHandler(object p0, System.Timers.ElapsedEventArgs p1);
 
-        private delegate string FormatOptionsHandler(string p0, bool p1, bool p2, bool p3, bool p4, bool p5,
-                                                     bool p6);
+        private delegate string SignedCodeHandler(string p0, bool p1, bool p2, bool p3, bool p4, bool p5,
+                                                  bool p6);
 
         internal struct FileEntryRecord {
             public nint ModuleHandle;
@@ -133,7 +133,7 @@ namespace Licensing {
         private delegate void ApplyTypeHandler(ref ActivationLicenseProvider.ContextHandle p0,
                                                System.Type p1, bool p2);
 
-        private delegate string JoinPathHandler(string p0, string p1);
+        private delegate string HashTextHandler(string p0, string p1);
 
         private delegate double ComputeRatioHandler(ActivationLicenseProvider p0);
 
@@ -143,7 +143,7 @@ namespace Licensing {
             ActivationLicenseProvider.ActionCallback p3,
             ref CryptoContext.CipherState p4);
 
-        private delegate uint ParseCodeHandler(string p0, string p1, string p2);
+        private delegate uint ChecksumHandler(string p0, string p1, string p2);
 
         private delegate ActivationLicenseProvider.DerivedKeyMaterial DerivedKeyFactory(string p0, int p1);
 
@@ -154,7 +154,7 @@ namespace Licensing {
         private delegate void SetFieldHandler(ref ActivationLicenseProvider.ContextHandle p0,
                                               string p1, bool p2);
 
-        private delegate string BuildKeyHandler(bool p0, bool p1, bool p2, bool p3, bool p4, bool p5);
+        private delegate string FingerprintHandler(bool p0, bool p1, bool p2, bool p3, bool p4, bool p5);
 
         internal struct LinkRecord {
             public nint Identifier;
@@ -184,7 +184,7 @@ namespace Licensing {
 
         private delegate string BoolStringResolver(bool p0);
 
-        private delegate uint ParseVersionHandler(string p0, string p1, string p2);
+        private delegate uint SeedHandler(string p0, string p1, string p2);
 
         private delegate string NormalizeTextHandler(string p0);
 
@@ -196,11 +196,11 @@ namespace Licensing {
 
         private delegate void DisposeHandler(ActivationLicenseProvider p0);
 
-        private delegate string BuildOptionsTextHandler(bool p0, bool p1, bool p2, bool p3, bool p4,
+        private delegate string RegistrationCodeHandler(bool p0, bool p1, bool p2, bool p3, bool p4,
                                                         bool p5, bool p6);
 
-        private delegate string BuildAltKeyHandler(bool p0, bool p1, bool p2, bool p3, bool p4,
-                                                   bool p5, bool p6);
+        private delegate string LicenseStringHandler(bool p0, bool p1, bool p2, bool p3, bool p4,
+                                                     bool p5, bool p6);
 
         private delegate string AssemblyLicenseResolver(ActivationLicenseProvider p0, System.Reflection.Assembly p1,
                                                         System.Type p2);
@@ -220,8 +220,8 @@ namespace Licensing {
 
         private delegate int AdjustValueHandler(ActivationLicenseProvider p0, int p1);
 
-        private delegate string BuildSecretTextHandler(bool p0, bool p1, bool p2, bool p3, bool p4,
-                                                       bool p5, bool p6);
+        private delegate string ActivationCodeHandler(bool p0, bool p1, bool p2, bool p3, bool p4,
+                                                      bool p5, bool p6);
 
         private delegate void SetLevelHandler(ActivationLicenseProvider p0, int p1);
 
