@@ -4,14 +4,14 @@ namespace Licensing {
             private delegate ActivationLicenseProvider.BigNumber DivideIntDelegate(
                 ActivationLicenseProvider.BigNumber p0, int p1);
 
-            private delegate ActivationLicenseProvider.BigNumber op_Division2(
+            private delegate ActivationLicenseProvider.BigNumber DivideHandler(
                 ActivationLicenseProvider.BigNumber p0,
                 ActivationLicenseProvider.BigNumber p1);
 
             private delegate bool TestFlagHandler(ActivationLicenseProvider.BigNumber p0, uint p1);
 
-            private delegate bool op_Equality2(ActivationLicenseProvider.BigNumber p0,
-                                               ActivationLicenseProvider.BigNumber p1);
+            private delegate bool EqualityHandler(ActivationLicenseProvider.BigNumber p0,
+                                                  ActivationLicenseProvider.BigNumber p1);
 
             private delegate bool AreSameHandler(ActivationLicenseProvider.BigNumber p0,
                                                  ActivationLicenseProvider.BigNumber p1);
@@ -21,14 +21,14 @@ namespace Licensing {
 
             private delegate ActivationLicenseProvider.BigNumber FromUintHandler(uint p0);
 
-            private delegate ActivationLicenseProvider.BigNumber op_Implicit2(int p0);
+            private delegate ActivationLicenseProvider.BigNumber FromIntHandler(int p0);
 
-            private delegate ActivationLicenseProvider.BigNumber op_Implicit3(ulong p0);
+            private delegate ActivationLicenseProvider.BigNumber FromUlongHandler(ulong p0);
 
             private delegate bool ContainsBitsHandler(ActivationLicenseProvider.BigNumber p0, uint p1);
 
-            private delegate bool op_Inequality2(ActivationLicenseProvider.BigNumber p0,
-                                                 ActivationLicenseProvider.BigNumber p1);
+            private delegate bool InequalityHandler(ActivationLicenseProvider.BigNumber p0,
+                                                    ActivationLicenseProvider.BigNumber p1);
 
             private delegate ActivationLicenseProvider.BigNumber OffsetHandler(
                 ActivationLicenseProvider.BigNumber p0, int p1);
@@ -41,10 +41,10 @@ namespace Licensing {
 
             private delegate int IndexOfHandler(ActivationLicenseProvider.BigNumber p0, int p1);
 
-            private delegate uint op_Modulus2(ActivationLicenseProvider.BigNumber p0,
-                                              uint p1);
+            private delegate uint ModulusUintHandler(ActivationLicenseProvider.BigNumber p0,
+                                                     uint p1);
 
-            private delegate ActivationLicenseProvider.BigNumber op_Modulus3(
+            private delegate ActivationLicenseProvider.BigNumber ModulusHandler(
                 ActivationLicenseProvider.BigNumber p0,
                 ActivationLicenseProvider.BigNumber p1);
 
@@ -52,7 +52,7 @@ namespace Licensing {
                 ActivationLicenseProvider.BigNumber p0,
                 ActivationLicenseProvider.BigNumber p1);
 
-            private delegate ActivationLicenseProvider.BigNumber op_Multiply2(
+            private delegate ActivationLicenseProvider.BigNumber MultiplyIntHandler(
                 ActivationLicenseProvider.BigNumber p0, int p1);
 
             private delegate ActivationLicenseProvider.BigNumber ShiftHandler(
