@@ -257,12 +257,11 @@ namespace Licensing
         }
 
         /// <summary>
-        /// Wraps the SOAP activation client. The client is kept as object, and all work goes
-        /// through ProcessBlob.
+        /// Wraps the SOAP activation client. All work goes through ProcessBlob.
         /// </summary>
         internal class LicenseClient
         {
-            private object client;
+            private ActivationServiceClient client;
 
             public LicenseClient(string url)
             {
@@ -275,7 +274,7 @@ namespace Licensing
 
             static LicenseClient()
             {
-                Module1.Invoke.Add(260, new BlobTransformer((licenseClient, data) => ((ActivationServiceClient)licenseClient.client).Activate(data)));
+                Module1.Invoke.Add(260, new BlobTransformer((licenseClient, data) => licenseClient.client.Activate(data)));
             }
 
             public byte[] ProcessBlob(byte[] data)

@@ -268,7 +268,7 @@ namespace Utilities {
                                    StripAfterObfuscation = true)]
     internal class OptionFormatter {
         static OptionFormatter() {
-            Module1.Invoke.Add(371, new FormatFlagsHandler((p0, p1, p2, p3, p4, p5) => new string(System.Array.ConvertAll(new[] { p0, p1, p2, p3, p4, p5 }, flag => flag ? '1' : '0'))));
+            Module1.Invoke.Add(371, new FormatFlagsHandler((option1, option2, option3, option4, option5, option6) => new string(System.Array.ConvertAll(new[] { option1, option2, option3, option4, option5, option6 }, flag => flag ? '1' : '0'))));
         }
 
         public static string FormatFlags(bool option1, bool option2, bool option3, bool option4, bool option5,
