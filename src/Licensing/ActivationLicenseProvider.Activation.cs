@@ -270,7 +270,7 @@ namespace Licensing
                 this.client = new ActivationServiceClient(url);
             }
 
-            private delegate byte[] BlobTransformer(LicenseClient p0, byte[] p1);
+            private delegate byte[] BlobTransformer(LicenseClient licenseClient, byte[] data);
 
             static LicenseClient()
             {
@@ -317,23 +317,23 @@ namespace Licensing
             /// The base64Binary attribute makes the license travel as base64 text inside the SOAP
             /// body.
             /// </summary>
-            private delegate byte[] ActivateInvoker(ActivationServiceClient p0, [global::System.Xml.Serialization.XmlElement(DataType = "base64Binary")] byte[] license);
+            private delegate byte[] ActivateInvoker(ActivationServiceClient client, [global::System.Xml.Serialization.XmlElement(DataType = "base64Binary")] byte[] license);
 
-            private delegate void RemoveCompletedInvoker(ActivationServiceClient p0, ActivateCompletedEventHandler p1);
+            private delegate void RemoveCompletedInvoker(ActivationServiceClient client, ActivateCompletedEventHandler handler);
 
-            private delegate void ActivateAsyncWithStateInvoker(ActivationServiceClient p0, byte[] p1, object p2);
+            private delegate void ActivateAsyncWithStateInvoker(ActivationServiceClient client, byte[] license, object userState);
 
-            private delegate void ActivateCompletedInvoker(ActivationServiceClient p0, object p1);
+            private delegate void ActivateCompletedInvoker(ActivationServiceClient client, object state);
 
-            private delegate void AddCompletedInvoker(ActivationServiceClient p0, ActivateCompletedEventHandler p1);
+            private delegate void AddCompletedInvoker(ActivationServiceClient client, ActivateCompletedEventHandler handler);
 
-            private delegate void ActivateAsyncInvoker(ActivationServiceClient p0, byte[] p1);
+            private delegate void ActivateAsyncInvoker(ActivationServiceClient client, byte[] license);
 
-            private delegate global::System.IAsyncResult BeginActivateInvoker(ActivationServiceClient p0, byte[] p1, global::System.AsyncCallback p2, object p3);
+            private delegate global::System.IAsyncResult BeginActivateInvoker(ActivationServiceClient client, byte[] license, global::System.AsyncCallback callback, object asyncState);
 
-            private delegate void CancelAsyncInvoker(ActivationServiceClient p0, object p1);
+            private delegate void CancelAsyncInvoker(ActivationServiceClient client, object state);
 
-            private delegate byte[] EndActivateInvoker(ActivationServiceClient p0, global::System.IAsyncResult p1);
+            private delegate byte[] EndActivateInvoker(ActivationServiceClient client, global::System.IAsyncResult asyncResult);
 
             static ActivationServiceClient()
             {
@@ -503,7 +503,7 @@ namespace Licensing
                 this.results = results;
             }
 
-            private delegate byte[] ResultGetterInvoker(ActivateCompletedEventArgs p0);
+            private delegate byte[] ResultGetterInvoker(ActivateCompletedEventArgs args);
 
             static ActivateCompletedEventArgs()
             {
@@ -560,11 +560,11 @@ namespace Licensing
 
             private ActionCallback verifier;
 
-            private delegate void RenewInvoker(RenewalSession p0);
+            private delegate void RenewInvoker(RenewalSession session);
 
-            private delegate void AttachVerifierInvoker(ActionCallback p0);
+            private delegate void AttachVerifierInvoker(ActionCallback verifier);
 
-            private delegate void TickInvoker(RenewalSession p0, object p1);
+            private delegate void TickInvoker(RenewalSession session, object state);
 
             static RenewalSession()
             {

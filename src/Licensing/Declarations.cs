@@ -63,7 +63,7 @@ namespace Licensing {
                 ActivationLicenseProvider.BigNumber p1);
         }
 
-        private delegate string CombineStringsHandler(string p0, string p1);
+        private delegate string CombineStringsHandler(string name, string alias);
 
         private delegate bool CompareBufferHandler(byte[] p0, byte[] p1, int p2, int p3, int p4);
 
@@ -73,8 +73,8 @@ namespace Licensing {
 
         private delegate void TimerTickHandler(object p0, System.Timers.ElapsedEventArgs p1);
 
-        private delegate string SignedCodeHandler(string p0, bool p1, bool p2, bool p3, bool p4, bool p5,
-                                                  bool p6);
+        private delegate string SignedCodeHandler(string text, bool processor, bool board, bool bios, bool disk,
+                                                  bool network, bool os);
 
         internal struct FileEntryRecord {
             public nint ModuleHandle;
@@ -133,7 +133,7 @@ namespace Licensing {
         private delegate void ApplyTypeHandler(ref ActivationLicenseProvider.ContextHandle p0,
                                                System.Type p1, bool p2);
 
-        private delegate string HashTextHandler(string p0, string p1);
+        private delegate string HashTextHandler(string text, string salt);
 
         private delegate double ComputeRatioHandler(ActivationLicenseProvider p0);
 
@@ -143,7 +143,7 @@ namespace Licensing {
             ActivationLicenseProvider.ActionCallback p3,
             ref CryptoContext.CipherState p4);
 
-        private delegate uint ChecksumHandler(string p0, string p1, string p2);
+        private delegate uint ChecksumHandler(string first, string second, string third);
 
         private delegate ActivationLicenseProvider.DerivedKeyMaterial DerivedKeyFactory(string p0, int p1);
 
@@ -154,7 +154,7 @@ namespace Licensing {
         private delegate void SetFieldHandler(ref ActivationLicenseProvider.ContextHandle p0,
                                               string p1, bool p2);
 
-        private delegate string FingerprintHandler(bool p0, bool p1, bool p2, bool p3, bool p4, bool p5);
+        private delegate string FingerprintHandler(bool processor, bool board, bool bios, bool disk, bool network, bool os);
 
         internal struct LinkRecord {
             public nint Identifier;
@@ -164,14 +164,14 @@ namespace Licensing {
         }
 
         private delegate string ManagementStringResolver(
-            System.Management.ManagementObjectCollection p0,
-            string p1);
+            System.Management.ManagementObjectCollection collection,
+            string name);
 
-        private delegate System.Management.ManagementObjectCollection ManagementQuery(string p0);
+        private delegate System.Management.ManagementObjectCollection ManagementQuery(string query);
 
         private delegate int GetIndexHandler(ActivationLicenseProvider p0);
 
-        private delegate string StringPairResolver(string p0, string p1);
+        private delegate string StringPairResolver(string name, string key);
 
         private delegate void SetBoolHandler(ref ActivationLicenseProvider.ContextHandle p0,
                                              string p1, bool p2);
@@ -182,9 +182,9 @@ namespace Licensing {
         private delegate void InitTypeHandler(ref ActivationLicenseProvider.ContextHandle p0,
                                               System.Type p1);
 
-        private delegate string BoolStringResolver(bool p0);
+        private delegate string BoolStringResolver(bool licensed);
 
-        private delegate uint SeedHandler(string p0, string p1, string p2);
+        private delegate uint SeedHandler(string first, string second, string third);
 
         private delegate string NormalizeTextHandler(string p0);
 
@@ -196,11 +196,11 @@ namespace Licensing {
 
         private delegate void DisposeHandler(ActivationLicenseProvider p0);
 
-        private delegate string RegistrationCodeHandler(bool p0, bool p1, bool p2, bool p3, bool p4,
-                                                        bool p5, bool p6);
+        private delegate string RegistrationCodeHandler(bool processor, bool board, bool bios, bool disk,
+                                                        bool network, bool os, bool machine);
 
-        private delegate string LicenseStringHandler(bool p0, bool p1, bool p2, bool p3, bool p4,
-                                                     bool p5, bool p6);
+        private delegate string LicenseStringHandler(bool processor, bool board, bool bios, bool disk,
+                                                     bool network, bool os, bool machine);
 
         private delegate string AssemblyLicenseResolver(ActivationLicenseProvider p0, System.Reflection.Assembly p1,
                                                         System.Type p2);
@@ -220,8 +220,8 @@ namespace Licensing {
 
         private delegate int AdjustValueHandler(ActivationLicenseProvider p0, int p1);
 
-        private delegate string ActivationCodeHandler(bool p0, bool p1, bool p2, bool p3, bool p4,
-                                                      bool p5, bool p6);
+        private delegate string ActivationCodeHandler(bool processor, bool board, bool bios, bool disk,
+                                                      bool network, bool os, bool machine);
 
         private delegate void SetLevelHandler(ActivationLicenseProvider p0, int p1);
 
@@ -233,7 +233,7 @@ namespace Licensing {
 
         private delegate int ComputeSpanHandler(ActivationLicenseProvider p0, int p1, int p2);
 
-        private delegate string StringTransformer(string p0);
+        private delegate string StringTransformer(string name);
 
         private delegate void SetPairHandler(ref ActivationLicenseProvider.ContextHandle p0, string p1,
                                              string p2);
@@ -281,7 +281,7 @@ namespace Utilities {
             }
         }
 
-        private delegate string FormatFlagsHandler(bool p0, bool p1, bool p2, bool p3, bool p4,
-                                                   bool p5);
+        private delegate string FormatFlagsHandler(bool option1, bool option2, bool option3, bool option4, bool option5,
+                                                   bool option6);
     }
 }
